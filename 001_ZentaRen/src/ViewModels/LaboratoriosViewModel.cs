@@ -1,0 +1,93 @@
+using ZentaRen.Managers;
+using ZentaRen.Models;
+using ZentaRen.Services;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using Xamarin.Forms;
+
+namespace ZentaRen.ViewModels
+{
+    /// <summary>
+    /// Branch list that loads from the constructor. The load is fire-and-forget, because
+    /// CargarSucursales is async void.
+    /// </summary>
+    public class LaboratoriosViewModel : INotifyPropertyChanged
+    {
+        private bool _isLoading;
+
+        public bool IsLoading
+        {
+            get
+            {
+
+                return _isLoading;
+            }
+            set
+            {
+                _isLoading = value;
+                OnPropertyChanged("IsLoading");
+            }
+        }
+
+        public void OnPropertyChanged(string prop)
+        {
+            if (PropertyChanged != null)
+                PropertyChanged(this, new PropertyChangedEventArgs(prop));
+        }
+
+        public bool IsRefreshing { get; set; }
+
+        #region Events
+        public event PropertyChangedEventHandler PropertyChanged;
+        #endregion
+
+        #region Properties
+        public ObservableCollection<Sucursal> Laboratorios { get; set; }
+        #endregion
+
+        #region Constructor
+        public LaboratoriosViewModel()
+        {
+            LaboratorioManager laboratorioMge = new LaboratorioManager();
+            CargarSucursales(false);
+        }
+        #endregion
+
+        /// <summary>
+        /// There is no try/catch. An exception from the service, or a null Sucursales, escapes the
+        /// async void method, and the spinner stays on.
+        /// </summary>
+        public async void CargarSucursales(bool onRefreshing)
+        {
+            this.ChangeSpinnerState(onRefreshing, true);
+
+            // Laboratorios raises no change notification. A new collection is assigned before the
+            // await, so bindings that read it early see the collection that is then filled.
+            this.Laboratorios = new ObservableCollection<Sucursal>();
+
+            var serviceToken = Seguridad.ServiceToken;
+            var resultado = await DependencyService.Get<ILaboratorioService>().GetSucursalesAsync(serviceToken);
+
+            foreach (var item in resultado.Sucursales)
+            {
+                this.Laboratorios.Add(item);
+            }
+
+            this.ChangeSpinnerState(onRefreshing, false);
+
+        }
+
+        public void ChangeSpinnerState(bool onRefreshing, bool value)
+        {
+            if (onRefreshing)
+            {
+                this.IsRefreshing = value;
+            }
+            else
+            {
+                this.IsLoading = value;
+            }
+        }
+
+    }
+}

@@ -1,0 +1,106 @@
+using ZentaRen.Models;
+using ZentaRen.Services;
+using Xamarin.Forms;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Threading.Tasks;
+
+namespace ZentaRen.ViewModels
+{
+    /// <summary>
+    /// Lab orders list for the results screen, plus PDF retrieval.
+    /// </summary>
+    public class ResultadosViewModel : INotifyPropertyChanged
+    {
+        private bool _isLoading;
+
+        public bool IsLoading
+        {
+            get
+            {
+                return _isLoading;
+            }
+            set
+            {
+                _isLoading = value;
+                OnPropertyChanged("IsLoading");
+            }
+        }
+
+        /// <summary>
+        /// Ordenes is replaced on every load and raises no change notification, so the bindings
+        /// need to be reset to see the new collection.
+        /// </summary>
+        public bool IsRefreshing { get; set; }
+        public ObservableCollection<Orden> Ordenes { get; set; }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public ResultadosViewModel()
+        {
+
+            // Loading starts from the constructor without being awaited.
+            int codigoPaciente = ((App)App.Current).GetCodPac();
+            CargarOrdenes(codigoPaciente, false);
+
+        }
+
+
+        /// <summary>
+        /// async void with no try/catch; the spinner is reset only when the service call completes
+        /// normally.
+        /// </summary>
+        public async void CargarOrdenes(int codigoPaciente, bool onRefreshing)
+        {
+
+            ChangeSpinnerState(onRefreshing, true);
+            Ordenes = new ObservableCollection<Orden>();
+            var ordenes = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetOrdenesAsync(codigoPaciente);
+            // A null result leaves Ordenes empty without raising an error.
+            if (ordenes != null)
+            {
+                foreach (var orden in ordenes)
+                {
+                    Ordenes.Add(orden);
+                }
+            }
+            ChangeSpinnerState(onRefreshing, false);
+        }
+
+        /// <summary>
+        /// Returns the report location as a string. This call passes no service token.
+        /// </summary>
+        public  Task<string> DownloadPdfAsync(int nroOrden)
+        {
+           return ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetPdfUrlAsync(nroOrden);
+           
+        }
+
+       /// <summary>
+       /// Returns the PDF bytes, with an Error that the caller has to check.
+       /// </summary>
+       public Task<Services.Entities.RtaGetPDF> GetPdfAsync(int nroOrden)
+        {
+            return ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetPDFAsync(Seguridad.ServiceToken, nroOrden);
+        }
+
+        public void OnPropertyChanged(string prop)
+        {
+            if (PropertyChanged != null)
+            {
+                PropertyChanged(this, new PropertyChangedEventArgs(prop));
+            }
+        }
+
+
+        public void ChangeSpinnerState(bool onRefreshing, bool value)
+        {
+            if (onRefreshing)
+            {
+                this.IsRefreshing = value;
+                return;
+            }
+            this.IsLoading = value;
+        }
+    }
+}

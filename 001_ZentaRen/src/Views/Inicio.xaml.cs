@@ -1,0 +1,144 @@
+using System;
+
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+using ZentaRen.ViewModels;
+using ZentaRen.Tools;
+
+namespace ZentaRen.Views
+{
+    // Learn more about making custom code visible in the Xamarin.Forms previewer
+    // by visiting https://aka.ms/xamarinforms-previewer
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class Inicio : ContentPage
+    {
+        /// <summary>
+        /// This is null when the application's main page is not a MainPage, and the menu navigation
+        /// calls below would then throw.
+        /// </summary>
+        private MainPage RootPage => Application.Current.MainPage as MainPage;
+        private InicioViewModel vm;
+
+        public Inicio()
+        {
+            InitializeComponent();
+
+            // The view model is the one the XAML creates during InitializeComponent, so this read
+            // has to come after that call.
+            vm = BindingContext as InicioViewModel;
+
+            // Clics en textos de acceso directo 
+            lblAcceso.GestureRecognizers.Add(new TapGestureRecognizer() { Command = new Command(() => OnLblAccesoClicked()) });
+            // Each shortcut's label and image share one handler, so a tap on either opens the same
+            // page.
+            lblLaboratorios.GestureRecognizers.Add(new TapGestureRecognizer() { Command = new Command(() => OnLaboratoriosClicked()) });
+            lblPreguntasFrecuentes.GestureRecognizers.Add(new TapGestureRecognizer() { Command = new Command(() => OnPreguntasFrecuentesClicked()) });
+            lblTurnosConsultas.GestureRecognizers.Add(new TapGestureRecognizer() { Command = new Command(() => OnTurnosConsultasClicked()) });
+
+            // Clics en imagenes y textos de acceso directo 
+            imgLaboratorios.GestureRecognizers.Add(new TapGestureRecognizer() { Command = new Command(() => OnLaboratoriosClicked()) });
+            imgPreguntasFrecuentes.GestureRecognizers.Add(new TapGestureRecognizer() { Command = new Command(() => OnPreguntasFrecuentesClicked()) });
+            imgTurnosConsultas.GestureRecognizers.Add(new TapGestureRecognizer() { Command = new Command(() => OnTurnosConsultasClicked()) });
+
+            lblCambiarPassword.GestureRecognizers.Add(new TapGestureRecognizer() { Command = new Command(() => OnLblCambiarPasswordClicked()) });
+            lblCerrarSesion.GestureRecognizers.Add(new TapGestureRecognizer() { Command = new Command(() => OnLblCerrarSesionClicked()) });
+            stackVerResultados.GestureRecognizers.Add(new TapGestureRecognizer() { Command = new Command(() => OnStackVerResultadosClicked()) });
+            lblOlvideMiContrasena.GestureRecognizers.Add(new TapGestureRecognizer() { Command = new Command(() => OnLblOlvideMiContrasenaClicked()) });
+        }
+
+        // vuelve a consultar el estado del logueo cuando se muestra la página
+        public void OnInicioAppearing()
+        {
+            // The sign-in state is read again on every appearance, because the session may have
+            // started or ended while the page was hidden.
+            vm.Logueado = App.Current.IsLoggedIn();
+            entUsuario.Text = App.Current.GetUsuario();
+            // The user name is refilled from the stored session, but the password is never kept
+            // between appearances.
+            entPassword.Text = String.Empty;
+
+            // The navigation bar is only hidden here and is never shown again in this class.
+            if (!vm.Logueado)
+                NavigationPage.SetHasNavigationBar(this, false);
+        }
+
+        // muestra mensaje para recordarle al usuario de donde saca sus credenciales
+        public void OnLblAccesoClicked()
+        {
+            string strMensaje = "En el momento de la atención en admisión, la secretaria le brindará su usuario y contraseña para ";
+            strMensaje += "acceder a sus resultados a través de nuestra pagina web o aplicación móvil.\n\n";
+            strMensaje += "Una vez que haya ingresado, en el primer acceso el sistema le pedirá que modifique su contraseña para ";
+            strMensaje += "su mayor seguridad.";
+
+            DisplayAlert("¿Cómo obtengo mis datos de acceso?", strMensaje, "ENTENDIDO");
+        }
+
+        // redirecciona a la página de blanqueo de contraseña
+        public void OnLblOlvideMiContrasenaClicked()
+        {
+            Xamarin.Forms.Device.OpenUri(new Uri("https://portal.example:4443/recupero/recuperoClave.asp"));
+        }
+
+        // reliza el logueo con las credenciales del paciente
+        void BtnIniciarSesion_Clicked(object sender, EventArgs e)
+        {
+            // Both fields are required. Text made only of spaces still passes this check.
+            if (String.IsNullOrEmpty(entUsuario.Text) || String.IsNullOrEmpty(entPassword.Text))
+            {
+                DependencyService.Get<IToast>().Show("Debés indicar tu usuario y contraseña.");
+                return;
+            }
+
+            // Setting this first hides the sign-in form and shows the spinner before the sign-in
+            // request starts.
+            vm.Procesando = true;
+            vm.IniciarSesion(entUsuario.Text, entPassword.Text);
+        }
+
+        public async void OnLaboratoriosClicked()
+        {
+            // Menu indexes used on this page: 1 is results, 2 is labs, 3 is FAQs, 4 is
+            // appointments and 5 is change password.
+            await RootPage.NavigateFromMenu(2);
+        }
+
+        public async void OnPreguntasFrecuentesClicked()
+        {
+            await RootPage.NavigateFromMenu(3);
+        }
+
+        public async void OnTurnosConsultasClicked()
+        {
+            await RootPage.NavigateFromMenu(4);
+        }
+
+        public async void OnLblCambiarPasswordClicked()
+        {
+            await RootPage.NavigateFromMenu(5);
+        }
+
+        public void OnLblCerrarSesionClicked()
+        {
+            // The session is cleared before the page state is reset, so both bindings and the
+            // stored state show the user as signed out.
+            App.Current.Logout();
+            Navigation.PopAsync();
+            vm.Logueado = false;
+
+            entUsuario.Text = String.Empty;
+            entPassword.Text = String.Empty;
+        }
+
+        public async void OnStackVerResultadosClicked()
+        {
+            // The session is checked again on tap. If it is no longer active, the sign-in form is
+            // shown instead of the results.
+            if (App.Current.IsLoggedIn())
+                await RootPage.NavigateFromMenu(1);
+            else
+                vm.Logueado = false;
+        }
+    }
+}
