@@ -6,7 +6,6 @@ namespace ZentaRen.Droid {
 	/// <summary>
 	///  Вспомогательный класс для доступа ко всем ресурсам в этом проекте.
 	/// </summary>
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "12.2.8.165")]
 	public partial class Resource {
 		
 		public partial class String {

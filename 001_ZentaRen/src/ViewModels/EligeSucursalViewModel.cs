@@ -70,8 +70,8 @@ namespace ZentaRen.ViewModels
         }
 
         /// <summary>
-        /// IsRefreshing and Sucursales raise no PropertyChanged. Bindings only see the collection
-        /// replaced in CargaSucursales if they read it after the swap.
+        /// IsRefreshing raises no PropertyChanged; CargaSucursales raises it for Sucursales when it
+        /// replaces the collection.
         /// </summary>
         public bool IsRefreshing { get; set; }
         public ObservableCollection<Sucursal> Sucursales { get; set; }
@@ -110,10 +110,10 @@ namespace ZentaRen.ViewModels
             {
                 this.ChangeSpinnerState(onRefreshing, true);
 
-                // A new collection is created on every load instead of clearing the old one. Since
-                // the property does not notify, a view already bound to the old instance keeps
-                // showing it.
+                // A new collection is created on every load instead of clearing the old one, and
+                // the bound view is told of it.
                 this.Sucursales = new ObservableCollection<Sucursal>();
+                OnPropertyChanged("Sucursales");
 
                 ILaboratorioService _webApiWrapper = DependencyService.Get<ILaboratorioService>();
                 var resultado = await _webApiWrapper.GetSucursalesAsync(Seguridad.ServiceToken);

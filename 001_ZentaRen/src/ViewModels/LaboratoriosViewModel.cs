@@ -61,9 +61,10 @@ namespace ZentaRen.ViewModels
         {
             this.ChangeSpinnerState(onRefreshing, true);
 
-            // Laboratorios raises no change notification. A new collection is assigned before the
-            // await, so bindings that read it early see the collection that is then filled.
+            // A new collection is assigned before the await and announced, so the bindings follow
+            // the collection that is then filled.
             this.Laboratorios = new ObservableCollection<Sucursal>();
+            OnPropertyChanged("Laboratorios");
 
             var serviceToken = Seguridad.ServiceToken;
             var resultado = await DependencyService.Get<ILaboratorioService>().GetSucursalesAsync(serviceToken);

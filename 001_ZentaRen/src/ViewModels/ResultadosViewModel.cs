@@ -28,8 +28,7 @@ namespace ZentaRen.ViewModels
         }
 
         /// <summary>
-        /// Ordenes is replaced on every load and raises no change notification, so the bindings
-        /// need to be reset to see the new collection.
+        /// Ordenes is replaced on every load, with a change notification for the bindings.
         /// </summary>
         public bool IsRefreshing { get; set; }
         public ObservableCollection<Orden> Ordenes { get; set; }
@@ -55,6 +54,7 @@ namespace ZentaRen.ViewModels
 
             ChangeSpinnerState(onRefreshing, true);
             Ordenes = new ObservableCollection<Orden>();
+            OnPropertyChanged("Ordenes");
             var ordenes = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetOrdenesAsync(codigoPaciente);
             // A null result leaves Ordenes empty without raising an error.
             if (ordenes != null)
@@ -93,7 +93,7 @@ namespace ZentaRen.ViewModels
         }
 
 
-        public void ChangeSpinnerState(bool onRefreshing, bool value)
+        public void ChangeSpinnerState(bool onRefreshing, bool value = false)
         {
             if (onRefreshing)
             {

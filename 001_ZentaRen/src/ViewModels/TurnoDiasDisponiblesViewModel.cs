@@ -147,7 +147,7 @@ namespace ZentaRen.ViewModels
 
         /// <summary>
         /// async void; errors are caught inside. Dias is replaced, not cleared, and the replacement
-        /// raises no notification.
+        /// is announced to the bindings.
         /// </summary>
         public async void CargaDias(string tipoTurno, bool onRefreshing)
         {
@@ -155,6 +155,7 @@ namespace ZentaRen.ViewModels
             {
                 ChangeSpinnerState(onRefreshing, true);
                 Dias = new ObservableCollection<Dia>();
+                OnPropertyChanged("Dias");
 
 
                 var rtaGetDisponibilidadDias = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetDisponibilidadDiasAsync(Seguridad.ServiceToken, tipoTurno);

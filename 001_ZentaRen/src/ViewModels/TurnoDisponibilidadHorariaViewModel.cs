@@ -179,8 +179,8 @@ namespace ZentaRen.ViewModels
 
         }
         /// <summary>
-        /// async void; failures go to the catch. HorariosDisponibles is replaced without a change
-        /// notification.
+        /// async void; failures go to the catch. HorariosDisponibles is replaced and announced to
+        /// the bindings.
         /// </summary>
         public async void CargaDisponibilidadHoraria(DateTime fecha, string tipoTurno, bool onRefreshing)
         {
@@ -189,6 +189,7 @@ namespace ZentaRen.ViewModels
 
                 ChangeSpinnerState(onRefreshing, true);
                 HorariosDisponibles = new ObservableCollection<HorarioDisponible>();
+                OnPropertyChanged("HorariosDisponibles");
                 var rtaGetDisponibilidadHoraria = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetDisponibilidadHorariaAsync(Seguridad.ServiceToken, fecha, tipoTurno);
                 if (rtaGetDisponibilidadHoraria.Error.Codigo == 0)
                 {

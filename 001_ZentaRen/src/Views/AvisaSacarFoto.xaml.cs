@@ -63,9 +63,9 @@ namespace ZentaRen.Views
 
         private async void btnSacarFoto_Clicked(object sender, EventArgs e)
         {
-            // Navigation happens even when no photo was taken or capture failed, in which case
-            // adjuntos may still be null.
+            // Without a photo taken (no camera, or capture failed) the patient stays on this page.
             await CapturarFoto();
+            if (this.adjuntos == null) return;
             await Navigation.PushAsync(new ConfirmacionTurno(codPac, fecha, fechaHasta, tipoTurno, this.adjuntos, codSuc));
         }
 

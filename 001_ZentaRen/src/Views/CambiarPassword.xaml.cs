@@ -1,3 +1,4 @@
+using ZentaRen.Models;
 using ZentaRen.Tools;
 using ZentaRen.ViewModels;
 using System;

@@ -19,7 +19,7 @@ namespace ZentaRen.Views
         void ListaSucursales_Refreshing(object sender, EventArgs e)
         {
             ListView listaSucursales = sender as ListView;
-            (this.BindingContext as EligeSucursalViewModel).CargaSucursales(isRefreshing: true);
+            (this.BindingContext as EligeSucursalViewModel).CargaSucursales(onRefreshing: true);
             // CargaSucursales is not awaited, so EndRefresh runs as soon as that call returns; the
             // list's IsRefreshing is also bound to the view model, which can show the spinner
             // again.

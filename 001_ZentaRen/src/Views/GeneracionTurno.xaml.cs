@@ -40,6 +40,7 @@ namespace ZentaRen.Views
             // Starts booking from the constructor, so the request runs as soon as the page is
             // created, before it is shown.
             GeneraTurno(this.codPac, this.fecha, this.tipoTurno, adjuntos, codSuc);
+            lblAgregarAlCalendario.GestureRecognizers.Add(new TapGestureRecognizer() { Command = new Command(() => OnLblAgregarAlCalendario()) });
         }
 
         public GeneracionTurno(int argCodPac, DateTime argFecha, DateTime argFechaHasta, string argTipoTurno, List<Adjunto> argAdjuntos, string codSuc)
@@ -54,8 +55,7 @@ namespace ZentaRen.Views
             NavigationPage.SetHasBackButton(this, false);
             SeteaLeyenda();
             GeneraTurno(this.codPac, this.fecha, this.tipoTurno, argAdjuntos, codSuc);
-            // Only this constructor wires the tap; a page built with the other constructor has a
-            // calendar label that does nothing.
+            // Both constructors wire the calendar label's tap.
             lblAgregarAlCalendario.GestureRecognizers.Add(new TapGestureRecognizer()
             {
                 Command = new Command(() => OnLblAgregarAlCalendario())

@@ -45,6 +45,7 @@ namespace ZentaRen.Views
             lblCambiarPassword.GestureRecognizers.Add(new TapGestureRecognizer() { Command = new Command(() => OnLblCambiarPasswordClicked()) });
             lblCerrarSesion.GestureRecognizers.Add(new TapGestureRecognizer() { Command = new Command(() => OnLblCerrarSesionClicked()) });
             stackVerResultados.GestureRecognizers.Add(new TapGestureRecognizer() { Command = new Command(() => OnStackVerResultadosClicked()) });
+            stackSolicitarTurno.GestureRecognizers.Add(new TapGestureRecognizer() { Command = new Command(() => OnStackSolicitarTurnoClicked()) });
             lblOlvideMiContrasena.GestureRecognizers.Add(new TapGestureRecognizer() { Command = new Command(() => OnLblOlvideMiContrasenaClicked()) });
         }
 
@@ -129,6 +130,16 @@ namespace ZentaRen.Views
 
             entUsuario.Text = String.Empty;
             entPassword.Text = String.Empty;
+        }
+
+        // Booking starts at the choice of branch, or at the days of the default type when the lab has
+        // no branches.
+        public async void OnStackSolicitarTurnoClicked()
+        {
+            if (await vm.TieneSucursales())
+                await Navigation.PushAsync(new EligeSucursal());
+            else
+                await Navigation.PushAsync(new TurnoDiasDisponibles("", await vm.GetTipoTurnoPorDefecto()));
         }
 
         public async void OnStackVerResultadosClicked()

@@ -35,54 +35,54 @@ namespace ZentaRen.Views
 
         private async void Resultados_Tapped(object sender, EventArgs e)
         {
-            // Without a signed-in patient this opens Browse (home) instead of results. The
+            // Without a signed-in patient this opens Inicio (home) instead of results. The
             // appointment handlers below follow the same rule.
-            var id = App.Current.IsLoggedIn()? (int)HomeMenuItemType.Resultados : (int)HomeMenuItemType.Browse;
+            var id = App.Current.IsLoggedIn()? (int)MenuItemType.Resultados : (int)MenuItemType.Inicio;
             await RootPage.NavigateFromMenu(id);
         }
 
         private async void Laboratorios_Tapped(object sender, EventArgs e)
         {
-            var id = (int)HomeMenuItemType.Laboratorios;
+            var id = (int)MenuItemType.Laboratorios;
             await RootPage.NavigateFromMenu(id);
         }
 
         private async void PreguntasFrecuentes_Tapped(object sender, EventArgs e)
         {
-            var id = (int)HomeMenuItemType.PreguntasFrecuentes;
+            var id = (int)MenuItemType.PreguntasFrecuentes;
             await RootPage.NavigateFromMenu(id);
         }
 
         private async void TurnosConsultas_Tapped(object sender, EventArgs e)
         {
-            var id = App.Current.IsLoggedIn() ? (int)HomeMenuItemType.TurnosConsultas : (int)HomeMenuItemType.Browse;
+            var id = App.Current.IsLoggedIn() ? (int)MenuItemType.TurnosConsultas : (int)MenuItemType.Inicio;
             await RootPage.NavigateFromMenu(id);
         }
 
         private async void MisTurnos_Tapped(object sender, EventArgs e)
         {
-            var id = App.Current.IsLoggedIn() ? (int)HomeMenuItemType.MisTurnos : (int)HomeMenuItemType.Browse;
+            var id = App.Current.IsLoggedIn() ? (int)MenuItemType.MisTurnos : (int)MenuItemType.Inicio;
             await RootPage.NavigateFromMenu(id);
         }
 
         private async void Domicilio_Tapped(object sender, EventArgs e)
         {
-            var id = App.Current.IsLoggedIn() ? (int)HomeMenuItemType.Domicilio : (int)HomeMenuItemType.Browse;
+            var id = App.Current.IsLoggedIn() ? (int)MenuItemType.Domicilio : (int)MenuItemType.Inicio;
             await RootPage.NavigateFromMenu(id);
         }
 
 
         private async void CambiarPassword_Tapped(object sender, EventArgs e)
         {
-            var id = (int)HomeMenuItemType.CambiarPassword;
+            var id = (int)MenuItemType.CambiarPassword;
             await RootPage.NavigateFromMenu(id);
         }
 
         private async void CerrarSesion_Tapped(object sender, EventArgs e)
         {
-            // Logout runs before navigating, so Browse opens with the session already ended.
+            // Logout runs before navigating, so Inicio opens with the session already ended.
             App.Current.Logout();
-            var id = (int)HomeMenuItemType.Browse;
+            var id = (int)MenuItemType.Inicio;
             await RootPage.NavigateFromMenu(id);
         }
     }

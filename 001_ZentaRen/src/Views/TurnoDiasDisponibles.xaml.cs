@@ -2,7 +2,6 @@ using System;
 using ZentaRen.Models;
 using ZentaRen.Services;
 using ZentaRen.ViewModels;
-using Syncfusion.XForms.PDFViewer;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -8,6 +8,7 @@ using ZentaRen.Services.Entities;
 using Newtonsoft.Json;
 using Xamarin.Essentials;
 
+[assembly: Xamarin.Forms.Dependency(typeof(ZentaRen.Droid.Services.LaboratorioService))]
 namespace ZentaRen.Droid.Services
 {
 
@@ -62,9 +63,8 @@ namespace ZentaRen.Droid.Services
         TaskCompletionSource<bool> TieneFrecuenciasTipoTurnoTaskComplete;
 
         /// <summary>
-        /// Result fields are written only by the parse methods. On a non-zero error code or a parse
-        /// failure they keep their previous value, so a call can return data from an earlier call,
-        /// or null if none succeeded yet.
+        /// Result fields are written only by the parse methods, with the service's answer, error
+        /// included. On a parse failure they keep their previous value.
         /// </summary>
         ZentaRen.Models.Usuario loginRespuesta;
         ZentaRen.Services.Entities.Error cambiarPasswordRespuesta;
@@ -278,9 +278,8 @@ namespace ZentaRen.Droid.Services
         }
 
         /// <summary>
-        /// Keeps the list only when Error is absent or its code is 0. Any other code leaves the
-        /// previous list in place. Deserialization exceptions are swallowed here, so the handler
-        /// still completes the task.
+        /// Keeps the answer's list, empty when the service answered an error. Deserialization
+        /// exceptions are swallowed here, so the handler still completes the task.
         /// </summary>
         void ParseOrdenesResult(string serviceResponse)
         {
@@ -288,8 +287,7 @@ namespace ZentaRen.Droid.Services
             {
                 var result = JsonConvert.DeserializeObject<RtaListadoOrdenes>(serviceResponse);
                 // A null result (for example a null or empty response string) throws
-                // NullReferenceException on this line, and the catch below absorbs it.
-                if (result.Error == null || result.Error.Codigo == 0)
+                // NullReferenceException below, and the catch absorbs it.
                 {
                     ordenes = result.Ordenes;
                 }
@@ -338,15 +336,14 @@ namespace ZentaRen.Droid.Services
         }
 
         /// <summary>
-        /// Same error rule as the other parse methods: pdfUrl is updated only when the error code
-        /// is absent or 0.
+        /// Same rule as the other parse methods: pdfUrl takes the answer, null when the service
+        /// answered an error.
         /// </summary>
         void ParsePdfResult(string serviceResponse)
         {
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaPdfUrl>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     pdfUrl = result.Pdf;                    
                 }
@@ -391,15 +388,13 @@ namespace ZentaRen.Droid.Services
         }
 
         /// <summary>
-        /// Stores the whole response wrapper, so callers still see its Error field. That field is
-        /// always null or code 0 here.
+        /// Stores the whole response wrapper, so callers still see its Error field.
         /// </summary>
         void ParseGetSucursalesResult(string serviceResponse)
         {
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaGetSucursales>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                    sucursales = result;
                 }
@@ -450,7 +445,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaGetSucursal>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     sucursal = result;
                 }
@@ -499,7 +493,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaGetPreguntasFrecuentes>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     preguntasFrecuentes = result;
                 }
@@ -550,7 +543,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaGetModoTipoTurno>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     modoTipoTurno = result;
                 }
@@ -599,7 +591,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaGetDisponibilidadDias>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     disponibilidadDias = result;
                 }
@@ -648,7 +639,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaGetDisponibilidadHoraria>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     disponibilidadHoraria = result;
                 }
@@ -697,7 +687,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaGetTiposDeTurnoDeSucursal>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     tiposDeTurnoDeSucursal = result;
                 }
@@ -764,15 +753,13 @@ namespace ZentaRen.Droid.Services
         }
 
         /// <summary>
-        /// A turn rejected by the service (non-zero code) leaves turnoGenerado holding the last
-        /// successful turn, or null if there was none.
+        /// A turn rejected by the service comes back with its Error, as the caller checks.
         /// </summary>
         void ParseGenerarTurnoResult(string serviceResponse)
         {
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaGenerarTurno>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     turnoGenerado = result;
                 }
@@ -823,7 +810,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaGetModoPideReceta>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     modoPideReceta = result;
                 }
@@ -872,7 +858,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaGetMisTurnos>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     misTurnos = result;
                 }
@@ -924,7 +909,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaGetPDF>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     pdf = result;                    
                 }
@@ -973,7 +957,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaGetSeguros>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     seguros = result;
                 }
@@ -1022,7 +1005,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaGetPlanes>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     planes = result;
                 }
@@ -1071,7 +1053,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaGetProvincias>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     provincias = result;
                 }
@@ -1120,7 +1101,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaGetDistritos>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     distritos = result;
                 }
@@ -1169,7 +1149,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaGetBarrios>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     barrios = result;
                 }
@@ -1222,7 +1201,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaGetCiudades>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     ciudades = result;
                 }
@@ -1271,7 +1249,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaExisteDocumento>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     existeDocumento = result;
                 }
@@ -1347,7 +1324,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaAltaPaciente>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     altaPaciente = result;
                 }
@@ -1400,7 +1376,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaCancelarTurno>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     cancelarTurno = result;
                 }
@@ -1449,7 +1424,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaBoolean>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     tieneSucursales = result;
                 }
@@ -1498,7 +1472,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaString>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     tipoTurnoPorDefecto = result;
                 }
@@ -1551,7 +1524,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaString>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     ultimoDomicilioPaciente = result;
                 }
@@ -1600,7 +1572,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaString>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     tipoTurnoDomicilios = result;
                 }
@@ -1649,7 +1620,6 @@ namespace ZentaRen.Droid.Services
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaTieneFrecuenciasTipoTurno>(serviceResponse);
-                if (result.Error == null || result.Error.Codigo == 0)
                 {
                     tieneFrecuenciasTipoTurno = result;
                 }

@@ -2,16 +2,8 @@ using System;
 using ZentaRen.Tools;
 using Android.App;
 using Android.Content;
-using Android.Content.PM;
-using Android.Locations;
-using Android.Telephony;
-using Android.Graphics;
 using Android.Net;
-using Android.Graphics.Drawables;
-using Android.Graphics.Drawables.Shapes;
-using Environment = Android.OS.Environment;
 using Android.OS;
-using Android.Icu.Text;
 using ZentaRen.Droid.WsLaboratorio;
 using ZentaRen.Droid.Tools;
 
