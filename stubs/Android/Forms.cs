@@ -49,7 +49,7 @@ namespace Xamarin.Forms
 
     class ServiciosPlataforma : IPlatformServices
     {
-        public bool IsInvokeRequired => false;
+        public bool IsInvokeRequired => !Dispositivo.EsHiloPrincipal;
 
         public OSAppTheme RequestedTheme => OSAppTheme.Light;
 
@@ -57,7 +57,7 @@ namespace Xamarin.Forms
 
         public void BeginInvokeOnMainThread(Action action)
         {
-            action();
+            Dispositivo.Publicar(action);
         }
 
         public Ticker CreateTicker()
@@ -121,13 +121,13 @@ namespace Xamarin.Forms
         public void StartTimer(TimeSpan interval, Func<bool> callback)
         {
             Timer timer = null;
-            timer = new Timer(_ =>
+            timer = new Timer(_ => Dispositivo.Publicar(() =>
             {
                 if (!callback())
                 {
                     timer.Dispose();
                 }
-            }, null, interval, interval);
+            }), null, interval, interval);
         }
 
         public void QuitApplication()
@@ -146,7 +146,7 @@ namespace Xamarin.Forms
 
         protected override void EnableTimer()
         {
-            timer = new Timer(_ => SendSignals(), null, 16, 16);
+            timer = new Timer(_ => Dispositivo.Publicar(() => SendSignals()), null, 16, 16);
         }
 
         protected override void DisableTimer()

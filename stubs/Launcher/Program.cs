@@ -11,9 +11,10 @@ namespace Launcher
         public static void Main()
         {
             var actividad = Dispositivo.IniciarActividad<MainActivity>();
-            var pagina = Pantalla.Actual(actividad.Aplicacion);
+            // The screen is read on the main thread, where the app runs.
+            var pagina = Dispositivo.EnHiloPrincipal(() => Pantalla.Actual(actividad.Aplicacion));
             Console.WriteLine("--- " + pagina.GetType().Name);
-            foreach (var linea in Pantalla.Textos(pagina))
+            foreach (var linea in Dispositivo.EnHiloPrincipal(() => Pantalla.Textos(pagina)))
             {
                 Console.WriteLine(linea);
             }

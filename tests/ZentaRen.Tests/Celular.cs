@@ -44,17 +44,24 @@ namespace ZentaRen.Tests
         /// <summary>
         /// Starts the app from MainActivity with the device's records emptied.
         /// </summary>
+        /// <summary>
+        /// Runs on the app's main thread, as the platform runs what the patient does.
+        /// </summary>
+        public static T Main<T>(Func<T> funcion) => Android.App.Dispositivo.EnHiloPrincipal(funcion);
+
+        public static void Main(Action accion) => Android.App.Dispositivo.EnHiloPrincipal(accion);
+
         public static App Iniciar()
         {
             _ = Servidor;
             Android.App.Dispositivo.Mostrado.Clear();
             Xamarin.Essentials.Dispositivo.Mostrado.Clear();
             Android.App.Dispositivo.IniciarActividad<ZentaRen.Droid.MainActivity>();
-            Aplicacion = App.Current;
+            Aplicacion = Main(() => App.Current);
             return Aplicacion;
         }
 
-        public static Page Pantalla => Launcher.Pantalla.Actual(Aplicacion);
+        public static Page Pantalla => Main(() => Launcher.Pantalla.Actual(Aplicacion));
 
         public static IEnumerable<string> Mostrado => Android.App.Dispositivo.Mostrado.Concat(Xamarin.Essentials.Dispositivo.Mostrado).ToList();
 
@@ -75,9 +82,9 @@ namespace ZentaRen.Tests
         {
             try
             {
-                return condicion();
+                return Main(condicion);
             }
-            catch (InvalidOperationException)
+            catch (Exception e) when (e is InvalidOperationException || e is ArgumentOutOfRangeException)
             {
                 // A collection being changed while read: look again.
                 return false;
@@ -97,14 +104,14 @@ namespace ZentaRen.Tests
 
         public static List<string> Textos(Element elemento = null)
         {
-            return elemento == null ? Launcher.Pantalla.Textos(Pantalla) : Launcher.Pantalla.Visibles(elemento).OfType<Label>().Select(l => l.Text).ToList();
+            return Main(() => elemento == null ? Launcher.Pantalla.Textos(Pantalla) : Launcher.Pantalla.Visibles(elemento).OfType<Label>().Select(l => l.Text).ToList());
         }
 
         public static bool Muestra(string texto) => Textos().Contains(texto);
 
         public static T Buscar<T>(Element dentro, Func<T, bool> condicion = null) where T : Element
         {
-            return Launcher.Pantalla.Visibles(dentro).OfType<T>().FirstOrDefault(e => condicion == null || condicion(e));
+            return Main(() => Launcher.Pantalla.Visibles(dentro).OfType<T>().FirstOrDefault(e => condicion == null || condicion(e)));
         }
 
         /// <summary>
@@ -118,13 +125,13 @@ namespace ZentaRen.Tests
             Assert.True(vista != null, "no view shows " + texto + ": " + string.Join(" | ", Textos()));
             if (vista is Button boton)
             {
-                boton.SendClicked();
+                Main(() => boton.SendClicked());
                 return;
             }
             Tocar((View)vista);
         }
 
-        public static void Tocar(View vista)
+        public static void Tocar(View vista) => Main(() =>
         {
             while (!vista.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
             {
@@ -134,11 +141,12 @@ namespace ZentaRen.Tests
             {
                 tap.SendTapped(vista);
             }
-        }
+        });
 
         public static void Escribir(string placeholder, string texto)
         {
-            Buscar<Entry>(Pantalla, e => e.Placeholder == placeholder).Text = texto;
+            var entry = Buscar<Entry>(Pantalla, e => e.Placeholder == placeholder);
+            Main(() => entry.Text = texto);
         }
 
         public static void Menu(string texto)
@@ -160,15 +168,25 @@ namespace ZentaRen.Tests
         /// </summary>
         public static List<List<string>> Filas(int minimo = 1)
         {
-            Esperar(() => Lista != null && Lista.TemplatedItems.Count >= minimo, minimo + " rows");
-            return Lista.TemplatedItems.Select(c => Textos(((ViewCell)c).View)).ToList();
+            List<List<string>> filas = null;
+            Esperar(() => (filas = Lista?.TemplatedItems.Select(c => Textos(((ViewCell)c).View)).ToList())?.Count >= minimo, minimo + " rows");
+            return filas;
+        }
+
+        /// <summary>
+        /// The result of a call, or a failure when it does not come.
+        /// </summary>
+        public static T Resultado<T>(System.Threading.Tasks.Task<T> tarea)
+        {
+            Assert.True(tarea.Wait(TimeSpan.FromSeconds(20)), "the call did not return");
+            return tarea.Result;
         }
 
         public static void TocarFila(Func<List<string>, bool> cual)
         {
             int i = Filas().FindIndex(f => cual(f));
             Assert.True(i >= 0, "no such row");
-            Lista.NotifyRowTapped(i, Lista.TemplatedItems[i]);
+            Main(() => Lista.NotifyRowTapped(i, Lista.TemplatedItems[i]));
         }
     }
 }
