@@ -115,6 +115,12 @@ namespace ZentaRen.Tests
 
                 Tocar("AGREGAR FOTO");
                 EsperarMostrado("alert: No Camera: :( No camera avaialble.");
+                // What the tap queued after the alert has run once the main thread gets here again.
+                for (int i = 0; i < 3; i++)
+                {
+                    Main(() => { });
+                }
+                Assert.DoesNotContain(Mostrado, l => l.StartsWith("crash:"));
                 Assert.IsType<AvisaSacarFoto>(Pantalla);
 
                 Environment.SetEnvironmentVariable("ZENTAREN_CAMARA", foto);
