@@ -161,6 +161,16 @@ namespace ZentaRen.Tests
             Tocar("INICIAR SESIÓN");
         }
 
+        /// <summary>
+        /// Starts the app and signs in on Inicio.
+        /// </summary>
+        public static void Entrar(string dni, string clave)
+        {
+            Iniciar();
+            IniciarSesion(dni, clave);
+            Esperar(() => Muestra("Bienvenido"), "welcome");
+        }
+
         public static ListView Lista => Buscar<ListView>(Pantalla);
 
         /// <summary>

@@ -12,13 +12,6 @@ namespace ZentaRen.Tests
 {
     public class PaginasTests
     {
-        static void Entrar(string dni, string clave)
-        {
-            Iniciar();
-            IniciarSesion(dni, clave);
-            Esperar(() => Muestra("Bienvenido"), "welcome");
-        }
-
         static void Volver()
         {
             Main(() => ((NavigationPage)((FlyoutPage)Aplicacion.MainPage).Detail).SendBackButtonPressed());

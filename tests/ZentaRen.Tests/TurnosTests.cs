@@ -14,13 +14,6 @@ namespace ZentaRen.Tests
 {
     public class TurnosTests
     {
-        static void Entrar(string dni, string clave)
-        {
-            Iniciar();
-            IniciarSesion(dni, clave);
-            Esperar(() => Muestra("Bienvenido"), "welcome");
-        }
-
         /// <summary>
         /// Inicio "SOLICITAR TURNO", that branch, then the days of its turn type.
         /// </summary>
