@@ -151,9 +151,7 @@ namespace Android.Content
         int Count { get; }
         bool MoveToNext();
         int GetColumnIndex(string columnName);
-        string GetString(int columnIndex);
         long GetLong(int columnIndex);
-        void Close();
     }
 
     class Cursor : ICursor
@@ -171,9 +169,7 @@ namespace Android.Content
         public int Count => filas.Count;
         public bool MoveToNext() => ++posicion < filas.Count;
         public int GetColumnIndex(string columnName) => Array.IndexOf(columnas, columnName);
-        public string GetString(int columnIndex) => filas[posicion].TryGetValue(columnas[columnIndex], out var v) ? Convert.ToString(v, CultureInfo.InvariantCulture) : null;
         public long GetLong(int columnIndex) => Convert.ToInt64(filas[posicion][columnas[columnIndex]], CultureInfo.InvariantCulture);
-        public void Close() { }
         public void Dispose() { }
     }
 }

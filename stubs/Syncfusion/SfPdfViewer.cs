@@ -29,7 +29,6 @@ namespace Syncfusion.SfPdfViewer.XForms
 
     public class DocumentSaveInitiatedEventArgs : EventArgs
     {
-        public Stream SaveStream { get; set; }
     }
 
     public static class PdfViewerResourceManager

@@ -57,7 +57,6 @@ namespace Xamarin.Forms.Maps
         }
 
         public double Meters { get; }
-        public double Miles => Meters / MetrosPorMilla;
 
         public static Distance FromMiles(double miles)
         {
