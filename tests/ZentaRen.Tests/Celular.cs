@@ -42,15 +42,15 @@ namespace ZentaRen.Tests
         public static string Token => Seguridad.ServiceToken;
 
         /// <summary>
-        /// Starts the app from MainActivity with the device's records emptied.
-        /// </summary>
-        /// <summary>
         /// Runs on the app's main thread, as the platform runs what the patient does.
         /// </summary>
         public static T Main<T>(Func<T> funcion) => Android.App.Dispositivo.EnHiloPrincipal(funcion);
 
         public static void Main(Action accion) => Android.App.Dispositivo.EnHiloPrincipal(accion);
 
+        /// <summary>
+        /// Starts the app from MainActivity with the device's records emptied.
+        /// </summary>
         public static App Iniciar()
         {
             _ = Servidor;

@@ -82,7 +82,11 @@ namespace ZentaRen.Tests
             TocarFila(f => f[0] == hora);
             EsperarPagina<GeneracionTurno>();
             Esperar(() => Muestra("No se pudo generar el turno."), "generation error");
-            Assert.Contains("Ocurrio un error: 3", Textos());
+            var textos = Textos();
+            Assert.Contains("Ocurrio un error: 3", textos);
+            Assert.DoesNotContain("Su turno ha sido generado", textos);
+            Assert.DoesNotContain("Agregar al Calendario", textos);
+            Assert.Contains("IR AL INICIO", textos);
             Assert.DoesNotContain(TurnosDe(3), t => t.FechaTurno == Fecha(dia) + TimeSpan.Parse(hora));
         }
 
