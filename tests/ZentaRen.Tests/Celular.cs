@@ -174,6 +174,41 @@ namespace ZentaRen.Tests
         public static ListView Lista => Buscar<ListView>(Pantalla);
 
         /// <summary>
+        /// Whether the page shows its loading spinner or its list's refresh spinner.
+        /// </summary>
+        public static bool Cargando => Buscar<ActivityIndicator>(Pantalla) != null || Main(() => Lista?.IsRefreshing == true);
+
+        /// <summary>
+        /// Runs that while the web service has lost one list of its data, so the operations that
+        /// read it fail or answer without it; the list is back afterwards.
+        /// </summary>
+        public static void SinDatos(string lista, Action accion)
+        {
+            var propiedad = typeof(AppMobileWS.Datos).GetProperty(lista);
+            object guardada = propiedad.GetValue(Servidor.Datos);
+            propiedad.SetValue(Servidor.Datos, null);
+            try
+            {
+                accion();
+            }
+            finally
+            {
+                propiedad.SetValue(Servidor.Datos, guardada);
+            }
+        }
+
+        /// <summary>
+        /// Pulls the page's list to refresh it, and waits for its rows with no error or spinner left.
+        /// </summary>
+        public static List<List<string>> Refrescar(int minimo)
+        {
+            Main(() => Lista.SendRefreshing());
+            var filas = Filas(minimo);
+            Esperar(() => !Textos().Any(t => t.StartsWith("Ocurrio un error")) && !Cargando, "no error or spinner after the refresh");
+            return filas;
+        }
+
+        /// <summary>
         /// The texts of each row of the page's list, once it has at least that many rows.
         /// </summary>
         public static List<List<string>> Filas(int minimo = 1)

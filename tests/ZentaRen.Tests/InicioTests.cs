@@ -34,6 +34,13 @@ namespace ZentaRen.Tests
             EsperarMostrado("toast: Usuario y/o contraseña inválidos.");
             Esperar(() => Muestra("INICIAR SESIÓN"), "sign-in form again");
 
+            SinDatos("Pacientes", () =>
+            {
+                IniciarSesion("20111222", "clave1");
+                Esperar(() => Muestra("INICIAR SESIÓN"), "sign-in form after the service failed");
+            });
+            Assert.DoesNotContain("Bienvenido", Textos());
+
             IniciarSesion("20111222", "clave1");
             Esperar(() => Muestra("Bienvenido"), "welcome");
             Assert.Contains("Pérez, Juan", Textos());

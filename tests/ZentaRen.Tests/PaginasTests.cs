@@ -46,9 +46,14 @@ namespace ZentaRen.Tests
         public void ResultadosAbreElPdfDeUnaOrdenCompletadaYLoDescarga()
         {
             Entrar("20111222", "clave1");
-            Tocar("VER RESULTADOS");
-            EsperarPagina<Resultados>();
-            var filas = Filas(2);
+            SinDatos("Ordenes", () =>
+            {
+                Tocar("VER RESULTADOS");
+                EsperarPagina<Resultados>();
+                Esperar(() => !Cargando, "the spinner off after the service failed");
+            });
+            Assert.DoesNotContain(Mostrado, l => l.StartsWith("crash:"));
+            var filas = Refrescar(2);
             Assert.Equal(new[] { "Orden N° 1001", "Orden N° 1002" }, filas.Select(f => f[0]));
             Assert.Contains("ESTADO: COMPLETADO -", filas[0]);
             Assert.Contains("ESTADO: PENDIENTE -", filas[1]);
@@ -75,9 +80,14 @@ namespace ZentaRen.Tests
         public void LaboratoriosDelServicioConTelefonoYMapa()
         {
             Iniciar();
-            Menu("LABORATORIOS");
-            EsperarPagina<Laboratorios>();
-            Assert.Equal(new[] { "RÍO GALLEGOS", "SAN JUAN BOSCO", "RÍO TURBIO" }, Filas(3).Select(f => f[0]));
+            SinDatos("Sucursales", () =>
+            {
+                Menu("LABORATORIOS");
+                EsperarPagina<Laboratorios>();
+                Esperar(() => !Cargando, "the spinner off without the branch list");
+            });
+            Assert.DoesNotContain(Mostrado, l => l.StartsWith("crash:"));
+            Assert.Equal(new[] { "RÍO GALLEGOS", "SAN JUAN BOSCO", "RÍO TURBIO" }, Refrescar(3).Select(f => f[0]));
 
             TocarFila(f => f[0] == "RÍO GALLEGOS");
             EsperarPagina<LaboratorioDetalle>();
@@ -91,6 +101,8 @@ namespace ZentaRen.Tests
             var pin = Main(() => Buscar<Map>(detalle2).Pins.Single());
             Assert.Equal(-51.6272976, pin.Position.Latitude);
             Assert.Equal(-69.2124188, pin.Position.Longitude);
+            Tocar("(2966) 555-0101 / 555-0102", detalle2);
+            Esperar(() => Mostrado.Count(l => l == "open: tel:+54929665550101") == 2, "the lab's own number dialled");
         }
 
         [Fact]

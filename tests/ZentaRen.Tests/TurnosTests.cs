@@ -136,6 +136,13 @@ namespace ZentaRen.Tests
                 Assert.Equal(desde, turno.FechaTurno);
                 Assert.Equal(Fecha(dia) + TimeSpan.Parse(franja[2]), turno.FechaTurnoHasta);
                 Assert.Equal(bytes, Assert.Single(turno.Adjuntos).Foto);
+
+                // The page given the photo's bytes alone books with them as well.
+                Main(() => Pantalla.Navigation.PushAsync(new ConfirmacionTurno(7, desde, turno.FechaTurnoHasta, "FRAN", bytes, "2")));
+                EsperarPagina<ConfirmacionTurno>();
+                Tocar("Confirmar Turno");
+                Esperar(() => TurnosDe(7).Count == 2, "second booking on the server");
+                Assert.All(TurnosDe(7), t => Assert.Equal(bytes, Assert.Single(t.Adjuntos).Foto));
             }
             finally
             {
@@ -145,20 +152,66 @@ namespace ZentaRen.Tests
         }
 
         [Fact]
+        public void ServicioQueFallaMuestraElErrorYRefrescarLoRecupera()
+        {
+            Entrar("42444555", "clave8");
+            SinDatos("Sucursales", () =>
+            {
+                Main(() => Pantalla.Navigation.PushAsync(new EligeSucursal()));
+                EsperarPagina<EligeSucursal>();
+                Esperar(() => Muestra("Ocurrio un error: -1") && !Cargando, "branch error without a spinner");
+            });
+            Refrescar(3);
+
+            SinDatos("Turnos", () =>
+            {
+                TocarFila(f => f[0] == "RÍO GALLEGOS");
+                EsperarPagina<TurnoDiasDisponibles>();
+                Esperar(() => Muestra("Ocurrio un error: -1") && !Cargando, "days error without a spinner");
+            });
+            var dia = Refrescar(2)[1];
+
+            SinDatos("Turnos", () =>
+            {
+                TocarFila(f => f[1] == dia[1]);
+                EsperarPagina<TurnoDisponibilidadHoraria>();
+                Esperar(() => Muestra("Ocurrio un error: -1") && !Cargando, "hours error without a spinner");
+            });
+            string hora = Refrescar(2)[0][0];
+
+            SinDatos("Pacientes", () =>
+            {
+                TocarFila(f => f[0] == hora);
+                EsperarPagina<GeneracionTurno>();
+                Esperar(() => Muestra("Ocurrio un error: -1") && !Cargando, "generation error without a spinner");
+            });
+            Assert.DoesNotContain(TurnosDe(8), t => t.FechaTurno == Fecha(dia) + TimeSpan.Parse(hora));
+        }
+
+        [Fact]
         public void MisTurnosListaYCancela()
         {
             var dia = DateTime.Today.AddDays(3);
             Entrar("33777888", "clave4");
             Reservar(4, dia.AddHours(10), "AGEN", "1");
             Reservar(4, dia.AddHours(11), "AGEN", "1");
-            Menu("MIS TURNOS");
-            EsperarPagina<MisTurnos>();
-            var filas = Filas(2);
+            SinDatos("Turnos", () =>
+            {
+                lock (Servidor.Datos)
+                {
+                    Menu("MIS TURNOS");
+                    EsperarPagina<MisTurnos>();
+                    Esperar(() => Lista.IsRefreshing, "the list refreshing while the service answers");
+                }
+                Esperar(() => Muestra("No se pudo cargar su listado de turnos.") && !Cargando, "the error without a spinner");
+            });
+            var filas = Refrescar(2);
             Assert.Contains(ZentaRen.Tools.Utils.NombreDia(dia), filas[0]);
             Assert.Contains(dia.ToString("dd/MM/yyyy"), filas[0]);
             Assert.Contains("10:00", filas[0]);
             Assert.Contains("RÍO GALLEGOS", filas[0]);
 
+            int cancelado = TurnosDe(4).Single(t => t.FechaTurno == dia.AddHours(10)).NroOrden;
             Main(() => Buscar<Button>(((ViewCell)Lista.TemplatedItems[0]).View).SendClicked());
             EsperarPagina<CancelarTurno>();
             Tocar("Si Cancelar");
@@ -167,6 +220,7 @@ namespace ZentaRen.Tests
             Esperar(() => Lista.TemplatedItems.Count == 1, "one appointment left");
             Assert.Contains("11:00", Filas()[0]);
             Assert.Equal(new[] { dia.AddHours(11) }, TurnosDe(4).Select(t => t.FechaTurno));
+            Assert.False(Resultado(Servicio.CancelarTurnoAsync(Token, cancelado)).Cancelado);
         }
 
         [Fact]

@@ -70,10 +70,14 @@ namespace ZentaRen.ViewModels
         }
 
         /// <summary>
-        /// IsRefreshing raises no PropertyChanged; CargaSucursales raises it for Sucursales when it
-        /// replaces the collection.
+        /// CargaSucursales raises PropertyChanged for Sucursales when it replaces the collection.
         /// </summary>
-        public bool IsRefreshing { get; set; }
+        private bool _isRefreshing;
+        public bool IsRefreshing
+        {
+            get { return _isRefreshing; }
+            set { _isRefreshing = value; OnPropertyChanged("IsRefreshing"); }
+        }
         public ObservableCollection<Sucursal> Sucursales { get; set; }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -119,6 +123,7 @@ namespace ZentaRen.ViewModels
                 var resultado = await _webApiWrapper.GetSucursalesAsync(Seguridad.ServiceToken);
                 if (resultado.Error.Codigo == 0)
                 {
+                    this.IsError = false;
                     foreach (var item in resultado.Sucursales)
                     {
                         this.Sucursales.Add(item);
@@ -130,14 +135,13 @@ namespace ZentaRen.ViewModels
                     this.IsError = true;
                 }
 
-                // This runs only on the non-exception path. If the call throws, the spinner stays
-                // on.
                 this.ChangeSpinnerState(onRefreshing, false);
             }
             catch
             {
                 this.ErrorCodigo = -1;
                 this.IsError = true;
+                this.ChangeSpinnerState(onRefreshing, false);
             }
 
         }

@@ -138,7 +138,12 @@ namespace ZentaRen.ViewModels
                 OnPropertyChanged("IsNotLoading");
             }
         }
-        public bool IsRefreshing { get; set; }
+        private bool _isRefreshing;
+        public bool IsRefreshing
+        {
+            get { return _isRefreshing; }
+            set { _isRefreshing = value; OnPropertyChanged("IsRefreshing"); }
+        }
         public bool EsTurnoNormal
         {
             get
@@ -239,7 +244,6 @@ namespace ZentaRen.ViewModels
             {
                 this.ErrorCodigo = -1;
                 this.IsError = true;
-                // Unlike the branch list load, the spinner is also turned off after an exception.
                 this.ChangeSpinnerState(onRefreshing, false);
             }
 

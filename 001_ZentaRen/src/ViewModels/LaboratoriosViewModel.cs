@@ -35,7 +35,12 @@ namespace ZentaRen.ViewModels
                 PropertyChanged(this, new PropertyChangedEventArgs(prop));
         }
 
-        public bool IsRefreshing { get; set; }
+        private bool _isRefreshing;
+        public bool IsRefreshing
+        {
+            get { return _isRefreshing; }
+            set { _isRefreshing = value; OnPropertyChanged("IsRefreshing"); }
+        }
 
         #region Events
         public event PropertyChangedEventHandler PropertyChanged;
@@ -54,27 +59,34 @@ namespace ZentaRen.ViewModels
         #endregion
 
         /// <summary>
-        /// There is no try/catch. An exception from the service, or a null Sucursales, escapes the
-        /// async void method, and the spinner stays on.
+        /// An exception from the service, or a null Sucursales, leaves the list empty and turns the
+        /// spinner off.
         /// </summary>
         public async void CargarSucursales(bool onRefreshing)
         {
-            this.ChangeSpinnerState(onRefreshing, true);
-
-            // A new collection is assigned before the await and announced, so the bindings follow
-            // the collection that is then filled.
-            this.Laboratorios = new ObservableCollection<Sucursal>();
-            OnPropertyChanged("Laboratorios");
-
-            var serviceToken = Seguridad.ServiceToken;
-            var resultado = await DependencyService.Get<ILaboratorioService>().GetSucursalesAsync(serviceToken);
-
-            foreach (var item in resultado.Sucursales)
+            try
             {
-                this.Laboratorios.Add(item);
-            }
+                this.ChangeSpinnerState(onRefreshing, true);
 
-            this.ChangeSpinnerState(onRefreshing, false);
+                // A new collection is assigned before the await and announced, so the bindings
+                // follow the collection that is then filled.
+                this.Laboratorios = new ObservableCollection<Sucursal>();
+                OnPropertyChanged("Laboratorios");
+
+                var serviceToken = Seguridad.ServiceToken;
+                var resultado = await DependencyService.Get<ILaboratorioService>().GetSucursalesAsync(serviceToken);
+
+                foreach (var item in resultado.Sucursales)
+                {
+                    this.Laboratorios.Add(item);
+                }
+
+                this.ChangeSpinnerState(onRefreshing, false);
+            }
+            catch
+            {
+                this.ChangeSpinnerState(onRefreshing, false);
+            }
 
         }
 

@@ -71,10 +71,12 @@ namespace ZentaRen.ViewModels
             }
         }
 
-        /// <summary>
-        /// IsRefreshing raises no change notification, unlike IsLoading.
-        /// </summary>
-        public bool IsRefreshing { get; set; }
+        private bool _isRefreshing;
+        public bool IsRefreshing
+        {
+            get { return _isRefreshing; }
+            set { _isRefreshing = value; OnPropertyChanged("IsRefreshing"); }
+        }
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -137,6 +139,7 @@ namespace ZentaRen.ViewModels
                     {
                         if (rtaGetMisTurnos.Error.Codigo == 0)
                         {
+                            IsError = false;
 
                             // The same collection instance is cleared and refilled so the bound
                             // view keeps its reference.
@@ -207,7 +210,8 @@ namespace ZentaRen.ViewModels
             {
                 ErrorCodigo = -1;
                 IsError = true;
-
+                ChangeSpinnerState(onRefreshing, false);
+                IsLoading = false;
             }
 
         }

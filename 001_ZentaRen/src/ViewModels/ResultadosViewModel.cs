@@ -27,10 +27,16 @@ namespace ZentaRen.ViewModels
             }
         }
 
+        private bool _isRefreshing;
+        public bool IsRefreshing
+        {
+            get { return _isRefreshing; }
+            set { _isRefreshing = value; OnPropertyChanged("IsRefreshing"); }
+        }
+
         /// <summary>
         /// Ordenes is replaced on every load, with a change notification for the bindings.
         /// </summary>
-        public bool IsRefreshing { get; set; }
         public ObservableCollection<Orden> Ordenes { get; set; }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -46,25 +52,30 @@ namespace ZentaRen.ViewModels
 
 
         /// <summary>
-        /// async void with no try/catch; the spinner is reset only when the service call completes
-        /// normally.
+        /// async void; a failed service call leaves Ordenes empty and turns the spinner off.
         /// </summary>
         public async void CargarOrdenes(int codigoPaciente, bool onRefreshing)
         {
-
-            ChangeSpinnerState(onRefreshing, true);
-            Ordenes = new ObservableCollection<Orden>();
-            OnPropertyChanged("Ordenes");
-            var ordenes = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetOrdenesAsync(codigoPaciente);
-            // A null result leaves Ordenes empty without raising an error.
-            if (ordenes != null)
+            try
             {
-                foreach (var orden in ordenes)
+                ChangeSpinnerState(onRefreshing, true);
+                Ordenes = new ObservableCollection<Orden>();
+                OnPropertyChanged("Ordenes");
+                var ordenes = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetOrdenesAsync(codigoPaciente);
+                // A null result leaves Ordenes empty without raising an error.
+                if (ordenes != null)
                 {
-                    Ordenes.Add(orden);
+                    foreach (var orden in ordenes)
+                    {
+                        Ordenes.Add(orden);
+                    }
                 }
+                ChangeSpinnerState(onRefreshing, false);
             }
-            ChangeSpinnerState(onRefreshing, false);
+            catch
+            {
+                ChangeSpinnerState(onRefreshing, false);
+            }
         }
 
         /// <summary>

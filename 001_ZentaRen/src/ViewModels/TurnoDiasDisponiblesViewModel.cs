@@ -101,7 +101,12 @@ namespace ZentaRen.ViewModels
         }
 
 
-        public bool IsRefreshing { get; set; }
+        private bool _isRefreshing;
+        public bool IsRefreshing
+        {
+            get { return _isRefreshing; }
+            set { _isRefreshing = value; OnPropertyChanged("IsRefreshing"); }
+        }
 
 
         public System.Collections.ObjectModel.ObservableCollection<Dia> Dias { get; set; }
@@ -162,6 +167,7 @@ namespace ZentaRen.ViewModels
                 // A null Error would throw and end up in the catch as ErrorCodigo -1.
                 if (rtaGetDisponibilidadDias.Error.Codigo == 0)
                 {
+                    IsError = false;
                     foreach (var dia in rtaGetDisponibilidadDias.Dias)
                     {
                         // Days with zero or fewer free slots are left out; copies are made so
@@ -185,14 +191,13 @@ namespace ZentaRen.ViewModels
                     IsError = true;
                 }
 
-                // On an exception this line is skipped, so the spinner is not reset by this
-                // method.
                 ChangeSpinnerState(onRefreshing, false);
             }
             catch
             {
                 ErrorCodigo = -1;
                 IsError = true;
+                ChangeSpinnerState(onRefreshing, false);
             }
 
         }

@@ -116,7 +116,12 @@ namespace ZentaRen.ViewModels
                 OnPropertyChanged("ModoFranja");
             }
         }
-        public bool IsRefreshing { get; set; }
+        private bool _isRefreshing;
+        public bool IsRefreshing
+        {
+            get { return _isRefreshing; }
+            set { _isRefreshing = value; OnPropertyChanged("IsRefreshing"); }
+        }
 
 
         public System.Collections.ObjectModel.ObservableCollection<HorarioDisponible> HorariosDisponibles { get; set; }
@@ -193,6 +198,7 @@ namespace ZentaRen.ViewModels
                 var rtaGetDisponibilidadHoraria = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetDisponibilidadHorariaAsync(Seguridad.ServiceToken, fecha, tipoTurno);
                 if (rtaGetDisponibilidadHoraria.Error.Codigo == 0)
                 {
+                    IsError = false;
                     
 
                     foreach (var horarioDisponible in rtaGetDisponibilidadHoraria.Horarios)
@@ -237,7 +243,6 @@ namespace ZentaRen.ViewModels
                     ErrorCodigo = rtaGetDisponibilidadHoraria.Error.Codigo;
                     IsError = true;
                 }
-                // Skipped on an exception, so the spinner is left as it was.
                 ChangeSpinnerState(onRefreshing, false);
 
                
@@ -247,6 +252,7 @@ namespace ZentaRen.ViewModels
             {
                 ErrorCodigo = -1;
                 IsError = true;
+                ChangeSpinnerState(onRefreshing, false);
             }
 
 

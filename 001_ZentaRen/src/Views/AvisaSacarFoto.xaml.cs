@@ -96,16 +96,22 @@ namespace ZentaRen.Views
                         {
                             var stream = imagen.GetStreamWithImageRotatedForExternalStorage();
                             BinaryReader reader = new BinaryReader(stream);
-                            // ReadBytes leaves the stream at its end, so the returned stream is
-                            // already consumed.
+                            // ReadBytes leaves the stream at its end, so it is rewound for the
+                            // image that reads it.
                             auxBytes = reader.ReadBytes((int)stream.Length);
+                            stream.Position = 0;
 
                             return stream;
                         });
 
                         var bytes = (imgReceta.Source as StreamImageSource).Stream(new System.Threading.CancellationToken()).Result;
+                        bytes.Dispose();
 
-                        var Bytes = ReadFully(imagen.GetStream());
+                        byte[] Bytes;
+                        using (var streamFoto = imagen.GetStream())
+                        {
+                            Bytes = ReadFully(streamFoto);
+                        }
 
                         // The plain stream is only a fallback; the rotated bytes win whenever the
                         // factory produced them.

@@ -71,6 +71,7 @@ namespace ZentaRen.Views
             this.tipoTurno = argTipoTurno;
             this.fotoReceta = argFotoReceta;
             this.codSuc = argCodSuc;
+            this.adjuntos.Add(new Adjunto { Foto = argFotoReceta, Tipo = "O", Extension = "" });
 
             //asigno contexto de vista confirmar turno
             this.BindingContext = new ConfirmacionTurnoViewModel(argCodPac, argFecha, argFechaHasta, argTipoTurno, argCodSuc);
@@ -121,9 +122,8 @@ namespace ZentaRen.Views
 
         private async void btnConfirmarTurno_Clicked(object sender, EventArgs e)
         {
-            // Every constructor path navigates with adjuntos, which is the empty list unless the
-            // attachment constructor replaced it. A photo passed as a byte array alone is
-            // therefore not forwarded to GeneracionTurno.
+            // Every constructor path navigates with adjuntos: empty without a photo, the photo
+            // passed as a byte array, or the list the attachment constructor received.
             await Navigation.PushAsync(new GeneracionTurno(codPac, fecha, fechaHasta, tipoTurno, adjuntos, codSuc));
         }
     }

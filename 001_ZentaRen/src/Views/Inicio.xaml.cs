@@ -60,9 +60,8 @@ namespace ZentaRen.Views
             // between appearances.
             entPassword.Text = String.Empty;
 
-            // The navigation bar is only hidden here and is never shown again in this class.
-            if (!vm.Logueado)
-                NavigationPage.SetHasNavigationBar(this, false);
+            // The navigation bar shows only while signed in.
+            NavigationPage.SetHasNavigationBar(this, vm.Logueado);
         }
 
         // muestra mensaje para recordarle al usuario de donde saca sus credenciales

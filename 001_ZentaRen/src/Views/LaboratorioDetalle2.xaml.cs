@@ -73,11 +73,13 @@ namespace ZentaRen.Views
         }
 
         /// <summary>
-        /// Opens a tel: URI, which hands the number to the platform dialer.
+        /// Opens a tel: URI for the first number the laboratory lists, cleaned up as in
+        /// LaboratorioDetalle, which hands the number to the platform dialer.
         /// </summary>
         public void TelefonoOnClicked()
         {
-            Device.OpenUri(new Uri("tel:+5491155550100"));
+            string telefono = (BindingContext as LaboratorioDetalleViewModel2).Laboratorio.Telefono.Split('/')[0];
+            Device.OpenUri(new Uri("tel:+549" + telefono.Replace("(", "").Replace(")", "").Replace("-", "").Replace(" ", "")));
         }
     }
 }

@@ -167,7 +167,8 @@ namespace ZentaRen.Droid.Services
                 loginComplete = loginComplete == null ? new TaskCompletionSource<bool>() : loginComplete;
 
                 // Reading Result throws when the call failed or was cancelled. The catch below
-                // then leaves loginComplete unset and loginRespuesta unchanged.
+                // then hands that error to the awaiting LoginAsync and leaves loginRespuesta
+                // unchanged.
                 var observableFunction = e.Result;
 
                 ParseLoginResult(observableFunction);
@@ -178,14 +179,14 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                loginComplete?.TrySetException(ex);
             }
 
         }
 
         /// <summary>
         /// Unlike the other parse methods, this one has no try/catch or error-code filter. A
-        /// malformed response throws into the handler's catch before the task is completed.
+        /// malformed response throws into the handler's catch, which fails the task with it.
         /// </summary>
         void ParseLoginResult(string serviceResult)
         {
@@ -226,7 +227,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                cambiarPasswordComplete?.TrySetException(ex);
             }
 
         }
@@ -272,7 +273,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetOrdenesTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -330,7 +331,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetPdfTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -382,7 +383,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetSucursalesTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -435,7 +436,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetSucursalTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -483,7 +484,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetPreguntasFrecuentesTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -533,7 +534,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetModoTipoTurnoTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -581,7 +582,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetDisponibilidadDiasTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -629,7 +630,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetDisponibilidadHorariaTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -677,7 +678,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetTiposDeTurnoDeSucursalTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -747,7 +748,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GenerarTurnoTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -800,7 +801,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetModoPideRecetaTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -848,7 +849,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetMisTurnosTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -899,7 +900,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetPDFTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -947,7 +948,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetSegurosTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -995,7 +996,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetPlanesTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -1043,7 +1044,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetProvinciasTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -1091,7 +1092,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetDistritosTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -1139,7 +1140,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetBarriosTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -1191,7 +1192,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetCiudadesTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -1239,7 +1240,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                ExisteDocumentoTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -1314,7 +1315,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                AltaPacienteTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -1366,7 +1367,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                CancelarTurnoTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -1414,7 +1415,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                TieneSucursalesTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -1462,7 +1463,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetTipoTurnoPorDefectoTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -1514,7 +1515,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetUltimoDomicilioPacienteTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -1562,7 +1563,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                GetTipoTurnoDomiciliosTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -1610,7 +1611,7 @@ namespace ZentaRen.Droid.Services
             }
             catch (Exception ex)
             {
-
+                TieneFrecuenciasTipoTurnoTaskComplete?.TrySetException(ex);
             }
 
         }
