@@ -35,7 +35,7 @@ namespace ZentaRen.Droid.Services
         TaskCompletionSource<bool> loginComplete;
         TaskCompletionSource<bool> cambiarPasswordComplete;
         TaskCompletionSource<bool> GetOrdenesTaskComplete;
-        TaskCompletionSource<bool> GetPdfTaskComplete;
+        TaskCompletionSource<bool> GetPdfUrlTaskComplete;
         TaskCompletionSource<bool> GetSucursalesTaskComplete;
         TaskCompletionSource<bool> GetSucursalTaskComplete;
         TaskCompletionSource<bool> GetPreguntasFrecuentesTaskComplete;
@@ -169,9 +169,7 @@ namespace ZentaRen.Droid.Services
                 // Reading Result throws when the call failed or was cancelled. The catch below
                 // then hands that error to the awaiting LoginAsync and leaves loginRespuesta
                 // unchanged.
-                var observableFunction = e.Result;
-
-                ParseLoginResult(observableFunction);
+                ParseLoginResult(e.Result);
 
                 // TrySetResult is used because a source may already be completed. In that case it
                 // returns false instead of throwing.
@@ -219,9 +217,7 @@ namespace ZentaRen.Droid.Services
             {
                 cambiarPasswordComplete = cambiarPasswordComplete == null ? new TaskCompletionSource<bool>() : cambiarPasswordComplete;
 
-                var observableFunction = e.Result;
-
-                ParseCambiarPasswordResult(observableFunction);
+                ParseCambiarPasswordResult(e.Result);
 
                 cambiarPasswordComplete?.TrySetResult(true);
             }
@@ -289,9 +285,7 @@ namespace ZentaRen.Droid.Services
                 var result = JsonConvert.DeserializeObject<RtaListadoOrdenes>(serviceResponse);
                 // A null result (for example a null or empty response string) throws
                 // NullReferenceException below, and the catch absorbs it.
-                {
-                    ordenes = result.Ordenes;
-                }
+                ordenes = result.Ordenes;
             }
             catch (Exception e)
             {
@@ -309,11 +303,11 @@ namespace ZentaRen.Droid.Services
         public async Task<string> GetPdfUrlAsync(int nroOrden)
         {
 
-            GetPdfTaskComplete = new TaskCompletionSource<bool>();
+            GetPdfUrlTaskComplete = new TaskCompletionSource<bool>();
 
             ws.PDFAsync(serviceToken, nroOrden);
 
-            await GetPdfTaskComplete.Task;
+            await GetPdfUrlTaskComplete.Task;
 
             return pdfUrl;
         }
@@ -323,15 +317,15 @@ namespace ZentaRen.Droid.Services
 
             try
             {
-                GetPdfTaskComplete = GetPdfTaskComplete == null ? new TaskCompletionSource<bool>() : GetPdfTaskComplete;
+                GetPdfUrlTaskComplete = GetPdfUrlTaskComplete == null ? new TaskCompletionSource<bool>() : GetPdfUrlTaskComplete;
 
-                ParsePdfResult(e.Result);
+                ParsePdfUrlResult(e.Result);
 
-                GetPdfTaskComplete?.TrySetResult(true);
+                GetPdfUrlTaskComplete?.TrySetResult(true);
             }
             catch (Exception ex)
             {
-                GetPdfTaskComplete?.TrySetException(ex);
+                GetPdfUrlTaskComplete?.TrySetException(ex);
             }
 
         }
@@ -340,14 +334,12 @@ namespace ZentaRen.Droid.Services
         /// Same rule as the other parse methods: pdfUrl takes the answer, null when the service
         /// answered an error.
         /// </summary>
-        void ParsePdfResult(string serviceResponse)
+        void ParsePdfUrlResult(string serviceResponse)
         {
             try
             {
                 var result = JsonConvert.DeserializeObject<RtaPdfUrl>(serviceResponse);
-                {
-                    pdfUrl = result.Pdf;                    
-                }
+                pdfUrl = result.Pdf;
             }
             catch (Exception e)
             {
@@ -395,10 +387,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaGetSucursales>(serviceResponse);
-                {
-                   sucursales = result;
-                }
+                sucursales = JsonConvert.DeserializeObject<RtaGetSucursales>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -428,9 +417,7 @@ namespace ZentaRen.Droid.Services
             {
                 GetSucursalTaskComplete = GetSucursalTaskComplete == null ? new TaskCompletionSource<bool>() : GetSucursalTaskComplete;
 
-                var observableFunction = e.Result;
-
-                ParseGetSucursalResult(observableFunction);
+                ParseGetSucursalResult(e.Result);
 
                 GetSucursalTaskComplete?.TrySetResult(true);
             }
@@ -445,10 +432,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaGetSucursal>(serviceResponse);
-                {
-                    sucursal = result;
-                }
+                sucursal = JsonConvert.DeserializeObject<RtaGetSucursal>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -493,10 +477,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaGetPreguntasFrecuentes>(serviceResponse);
-                {
-                    preguntasFrecuentes = result;
-                }
+                preguntasFrecuentes = JsonConvert.DeserializeObject<RtaGetPreguntasFrecuentes>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -526,9 +507,7 @@ namespace ZentaRen.Droid.Services
             {
                 GetModoTipoTurnoTaskComplete = GetModoTipoTurnoTaskComplete == null ? new TaskCompletionSource<bool>() : GetModoTipoTurnoTaskComplete;
 
-                var observableFunction = e.Result;
-
-                ParseGetModoTipoTurnoResult(observableFunction);
+                ParseGetModoTipoTurnoResult(e.Result);
 
                 GetModoTipoTurnoTaskComplete?.TrySetResult(true);
             }
@@ -543,10 +522,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaGetModoTipoTurno>(serviceResponse);
-                {
-                    modoTipoTurno = result;
-                }
+                modoTipoTurno = JsonConvert.DeserializeObject<RtaGetModoTipoTurno>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -591,10 +567,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaGetDisponibilidadDias>(serviceResponse);
-                {
-                    disponibilidadDias = result;
-                }
+                disponibilidadDias = JsonConvert.DeserializeObject<RtaGetDisponibilidadDias>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -639,10 +612,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaGetDisponibilidadHoraria>(serviceResponse);
-                {
-                    disponibilidadHoraria = result;
-                }
+                disponibilidadHoraria = JsonConvert.DeserializeObject<RtaGetDisponibilidadHoraria>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -687,10 +657,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaGetTiposDeTurnoDeSucursal>(serviceResponse);
-                {
-                    tiposDeTurnoDeSucursal = result;
-                }
+                tiposDeTurnoDeSucursal = JsonConvert.DeserializeObject<RtaGetTiposDeTurnoDeSucursal>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -740,9 +707,7 @@ namespace ZentaRen.Droid.Services
             {
                 GenerarTurnoTaskComplete = GenerarTurnoTaskComplete == null ? new TaskCompletionSource<bool>() : GenerarTurnoTaskComplete;
 
-                var observableFunction = e.Result;
-
-                ParseGenerarTurnoResult(observableFunction);
+                ParseGenerarTurnoResult(e.Result);
 
                 GenerarTurnoTaskComplete?.TrySetResult(true);
             }
@@ -760,10 +725,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaGenerarTurno>(serviceResponse);
-                {
-                    turnoGenerado = result;
-                }
+                turnoGenerado = JsonConvert.DeserializeObject<RtaGenerarTurno>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -793,9 +755,7 @@ namespace ZentaRen.Droid.Services
             {
                 GetModoPideRecetaTaskComplete = GetModoPideRecetaTaskComplete == null ? new TaskCompletionSource<bool>() : GetModoPideRecetaTaskComplete;
 
-                var observableFunction = e.Result;
-
-                ParseGetModoPideRecetaResult(observableFunction);
+                ParseGetModoPideRecetaResult(e.Result);
 
                 GetModoPideRecetaTaskComplete?.TrySetResult(true);
             }
@@ -810,10 +770,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaGetModoPideReceta>(serviceResponse);
-                {
-                    modoPideReceta = result;
-                }
+                modoPideReceta = JsonConvert.DeserializeObject<RtaGetModoPideReceta>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -858,10 +815,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaGetMisTurnos>(serviceResponse);
-                {
-                    misTurnos = result;
-                }
+                misTurnos = JsonConvert.DeserializeObject<RtaGetMisTurnos>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -909,10 +863,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaGetPDF>(serviceResponse);
-                {
-                    pdf = result;                    
-                }
+                pdf = JsonConvert.DeserializeObject<RtaGetPDF>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -957,10 +908,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaGetSeguros>(serviceResponse);
-                {
-                    seguros = result;
-                }
+                seguros = JsonConvert.DeserializeObject<RtaGetSeguros>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -1005,10 +953,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaGetPlanes>(serviceResponse);
-                {
-                    planes = result;
-                }
+                planes = JsonConvert.DeserializeObject<RtaGetPlanes>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -1053,10 +998,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaGetProvincias>(serviceResponse);
-                {
-                    provincias = result;
-                }
+                provincias = JsonConvert.DeserializeObject<RtaGetProvincias>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -1101,10 +1043,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaGetDistritos>(serviceResponse);
-                {
-                    distritos = result;
-                }
+                distritos = JsonConvert.DeserializeObject<RtaGetDistritos>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -1149,10 +1088,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaGetBarrios>(serviceResponse);
-                {
-                    barrios = result;
-                }
+                barrios = JsonConvert.DeserializeObject<RtaGetBarrios>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -1201,10 +1137,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaGetCiudades>(serviceResponse);
-                {
-                    ciudades = result;
-                }
+                ciudades = JsonConvert.DeserializeObject<RtaGetCiudades>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -1249,10 +1182,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaExisteDocumento>(serviceResponse);
-                {
-                    existeDocumento = result;
-                }
+                existeDocumento = JsonConvert.DeserializeObject<RtaExisteDocumento>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -1324,10 +1254,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaAltaPaciente>(serviceResponse);
-                {
-                    altaPaciente = result;
-                }
+                altaPaciente = JsonConvert.DeserializeObject<RtaAltaPaciente>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -1376,10 +1303,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaCancelarTurno>(serviceResponse);
-                {
-                    cancelarTurno = result;
-                }
+                cancelarTurno = JsonConvert.DeserializeObject<RtaCancelarTurno>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -1424,10 +1348,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaBoolean>(serviceResponse);
-                {
-                    tieneSucursales = result;
-                }
+                tieneSucursales = JsonConvert.DeserializeObject<RtaBoolean>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -1472,10 +1393,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaString>(serviceResponse);
-                {
-                    tipoTurnoPorDefecto = result;
-                }
+                tipoTurnoPorDefecto = JsonConvert.DeserializeObject<RtaString>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -1524,10 +1442,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaString>(serviceResponse);
-                {
-                    ultimoDomicilioPaciente = result;
-                }
+                ultimoDomicilioPaciente = JsonConvert.DeserializeObject<RtaString>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -1572,10 +1487,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaString>(serviceResponse);
-                {
-                    tipoTurnoDomicilios = result;
-                }
+                tipoTurnoDomicilios = JsonConvert.DeserializeObject<RtaString>(serviceResponse);
             }
             catch (Exception e)
             {
@@ -1620,10 +1532,7 @@ namespace ZentaRen.Droid.Services
         {
             try
             {
-                var result = JsonConvert.DeserializeObject<RtaTieneFrecuenciasTipoTurno>(serviceResponse);
-                {
-                    tieneFrecuenciasTipoTurno = result;
-                }
+                tieneFrecuenciasTipoTurno = JsonConvert.DeserializeObject<RtaTieneFrecuenciasTipoTurno>(serviceResponse);
             }
             catch (Exception e)
             {
