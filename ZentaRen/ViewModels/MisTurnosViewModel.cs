@@ -124,11 +124,11 @@ namespace ZentaRen.ViewModels
             {
                 // The patient code is read before the spinner starts, so a failure here reaches
                 // the catch with no spinner shown.
-                int codPac = ((App)App.Current).GetCodPac();
+                int codPac = App.Current.GetCodPac();
 
                 ChangeSpinnerState(onRefreshing, true);
 
-                var rtaGetMisTurnos = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetMisTurnosAsync(Seguridad.ServiceToken, codPac);
+                var rtaGetMisTurnos = await DependencyService.Get<ILaboratorioService>().GetMisTurnosAsync(Seguridad.ServiceToken, codPac);
 
 
                 // A null response and a null Error both map to ErrorCodigo -1, the same code as an
@@ -228,7 +228,7 @@ namespace ZentaRen.ViewModels
             {
 
                 ChangeSpinnerState(onRefreshing, true);
-                rta = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).CancelarTurnoAsync(Seguridad.ServiceToken, nroOrden);
+                rta = await DependencyService.Get<ILaboratorioService>().CancelarTurnoAsync(Seguridad.ServiceToken, nroOrden);
                 if (rta != null)
                 {
                     // Error is dereferenced directly here; the entity initializes it, so it is

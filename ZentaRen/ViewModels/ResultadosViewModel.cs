@@ -45,7 +45,7 @@ namespace ZentaRen.ViewModels
         {
 
             // Loading starts from the constructor without being awaited.
-            int codigoPaciente = ((App)App.Current).GetCodPac();
+            int codigoPaciente = App.Current.GetCodPac();
             CargarOrdenes(codigoPaciente, false);
 
         }
@@ -61,7 +61,7 @@ namespace ZentaRen.ViewModels
                 ChangeSpinnerState(onRefreshing, true);
                 Ordenes = new ObservableCollection<Orden>();
                 OnPropertyChanged("Ordenes");
-                var ordenes = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetOrdenesAsync(codigoPaciente);
+                var ordenes = await DependencyService.Get<ILaboratorioService>().GetOrdenesAsync(codigoPaciente);
                 // A null result leaves Ordenes empty without raising an error.
                 if (ordenes != null)
                 {
@@ -83,7 +83,7 @@ namespace ZentaRen.ViewModels
         /// </summary>
         public  Task<string> DownloadPdfAsync(int nroOrden)
         {
-           return ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetPdfUrlAsync(nroOrden);
+           return DependencyService.Get<ILaboratorioService>().GetPdfUrlAsync(nroOrden);
            
         }
 
@@ -92,7 +92,7 @@ namespace ZentaRen.ViewModels
        /// </summary>
        public Task<Services.Entities.RtaGetPDF> GetPdfAsync(int nroOrden)
         {
-            return ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetPDFAsync(Seguridad.ServiceToken, nroOrden);
+            return DependencyService.Get<ILaboratorioService>().GetPDFAsync(Seguridad.ServiceToken, nroOrden);
         }
 
         public void OnPropertyChanged(string prop)

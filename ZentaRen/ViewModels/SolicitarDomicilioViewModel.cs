@@ -24,7 +24,7 @@ namespace ZentaRen.ViewModels
             try
             {
                 string salida = "";
-                var rta = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetUltimoDomicilioPacienteAsync(Seguridad.ServiceToken, codPac);
+                var rta = await DependencyService.Get<ILaboratorioService>().GetUltimoDomicilioPacienteAsync(Seguridad.ServiceToken, codPac);
                 // A null rta throws here and the catch turns it into "".
                 if(!string.IsNullOrEmpty(rta.Valor))
                 {
@@ -43,7 +43,7 @@ namespace ZentaRen.ViewModels
             try
             {
                 string salida = "";
-                var rta = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetTipoTurnoDomiciliosAsync(Seguridad.ServiceToken);
+                var rta = await DependencyService.Get<ILaboratorioService>().GetTipoTurnoDomiciliosAsync(Seguridad.ServiceToken);
                 if(!string.IsNullOrEmpty(rta.Valor))
                 {
                     salida = rta.Valor;
@@ -63,7 +63,7 @@ namespace ZentaRen.ViewModels
         {
             try
             {
-                var rta = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).TieneFrecuenciasTipoTurnoAsync(Seguridad.ServiceToken, tipoTurno);
+                var rta = await DependencyService.Get<ILaboratorioService>().TieneFrecuenciasTipoTurnoAsync(Seguridad.ServiceToken, tipoTurno);
                 return rta.TieneFrecuencias;
             }
             catch
@@ -81,7 +81,7 @@ namespace ZentaRen.ViewModels
             {
                 string salida = "";
 
-                var rta = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetModoPideRecetaAsync(Seguridad.ServiceToken);
+                var rta = await DependencyService.Get<ILaboratorioService>().GetModoPideRecetaAsync(Seguridad.ServiceToken);
                 if(!string.IsNullOrEmpty(rta.ModoPideReceta))
                 {
                     salida = rta.ModoPideReceta;

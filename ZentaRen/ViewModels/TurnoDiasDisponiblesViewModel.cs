@@ -163,7 +163,7 @@ namespace ZentaRen.ViewModels
                 OnPropertyChanged("Dias");
 
 
-                var rtaGetDisponibilidadDias = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetDisponibilidadDiasAsync(Seguridad.ServiceToken, tipoTurno);
+                var rtaGetDisponibilidadDias = await DependencyService.Get<ILaboratorioService>().GetDisponibilidadDiasAsync(Seguridad.ServiceToken, tipoTurno);
                 // A null Error would throw and end up in the catch as ErrorCodigo -1.
                 if (rtaGetDisponibilidadDias.Error.Codigo == 0)
                 {
@@ -206,7 +206,7 @@ namespace ZentaRen.ViewModels
         {
             try
             {
-                var rta = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetModoTipoTurnoAsync(Seguridad.ServiceToken, tipoTurno);
+                var rta = await DependencyService.Get<ILaboratorioService>().GetModoTipoTurnoAsync(Seguridad.ServiceToken, tipoTurno);
                 if (rta.Error.Codigo == 0)
                 {
                     ModoTipoTurno = rta.Modo;
@@ -229,7 +229,7 @@ namespace ZentaRen.ViewModels
         {
             try
             {
-                var rta = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetModoPideRecetaAsync(Seguridad.ServiceToken);
+                var rta = await DependencyService.Get<ILaboratorioService>().GetModoPideRecetaAsync(Seguridad.ServiceToken);
                 if (rta.Error.Codigo == 0)
                 {
                     ModoPideReceta = rta.ModoPideReceta;
@@ -260,7 +260,7 @@ namespace ZentaRen.ViewModels
             try
             {
 
-                var rta = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetTiposDeTurnoDeSucursalAsync(Seguridad.ServiceToken, codSuc);
+                var rta = await DependencyService.Get<ILaboratorioService>().GetTiposDeTurnoDeSucursalAsync(Seguridad.ServiceToken, codSuc);
                 if (rta.Error.Codigo == 0)
                 {
                     if (rta.TiposDeTurnos.Count > 0)

@@ -165,7 +165,7 @@ namespace ZentaRen.ViewModels
         {
             try
             {
-                var rta = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetModoTipoTurnoAsync(Seguridad.ServiceToken, tipoTurno);
+                var rta = await DependencyService.Get<ILaboratorioService>().GetModoTipoTurnoAsync(Seguridad.ServiceToken, tipoTurno);
                 if (rta.Error.Codigo == 0)
                 {
                     ModoTipoTurno = rta.Modo;
@@ -195,7 +195,7 @@ namespace ZentaRen.ViewModels
                 ChangeSpinnerState(onRefreshing, true);
                 HorariosDisponibles = new ObservableCollection<HorarioDisponible>();
                 OnPropertyChanged("HorariosDisponibles");
-                var rtaGetDisponibilidadHoraria = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetDisponibilidadHorariaAsync(Seguridad.ServiceToken, fecha, tipoTurno);
+                var rtaGetDisponibilidadHoraria = await DependencyService.Get<ILaboratorioService>().GetDisponibilidadHorariaAsync(Seguridad.ServiceToken, fecha, tipoTurno);
                 if (rtaGetDisponibilidadHoraria.Error.Codigo == 0)
                 {
                     IsError = false;
@@ -264,7 +264,7 @@ namespace ZentaRen.ViewModels
         {
             try
             {
-                var rta = await ((ILaboratorioService)DependencyService.Get<ILaboratorioService>()).GetModoPideRecetaAsync(Seguridad.ServiceToken);
+                var rta = await DependencyService.Get<ILaboratorioService>().GetModoPideRecetaAsync(Seguridad.ServiceToken);
                 if (rta.Error.Codigo == 0)
                 {
                     ModoPideReceta = rta.ModoPideReceta;
