@@ -1,3 +1,4 @@
+using ZentaRen.Models;
 using ZentaRen.Services.Entities;
 using ZentaRen.ViewModels;
 using System;
@@ -117,8 +118,8 @@ namespace ZentaRen.Views
         async void Button_Clicked(System.Object sender, System.EventArgs e)
         {
             Navigation.PopToRootAsync();
-            // Menu index 0 is selected after popping so the root shows the home screen.
-            await RootPage.NavigateFromMenu(0);
+            // Inicio is selected after popping so the root shows the home screen.
+            await RootPage.NavigateFromMenu((int)MenuItemType.Inicio);
         }
 
         public ICommand ClickCommand

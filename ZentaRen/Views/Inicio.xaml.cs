@@ -4,6 +4,7 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
+using ZentaRen.Models;
 using ZentaRen.ViewModels;
 using ZentaRen.Tools;
 
@@ -99,24 +100,22 @@ namespace ZentaRen.Views
 
         public async void OnLaboratoriosClicked()
         {
-            // Menu indexes used on this page: 1 is results, 2 is labs, 3 is FAQs, 4 is
-            // appointments and 5 is change password.
-            await RootPage.NavigateFromMenu(2);
+            await RootPage.NavigateFromMenu((int)MenuItemType.Laboratorios);
         }
 
         public async void OnPreguntasFrecuentesClicked()
         {
-            await RootPage.NavigateFromMenu(3);
+            await RootPage.NavigateFromMenu((int)MenuItemType.PreguntasFrecuentes);
         }
 
         public async void OnTurnosConsultasClicked()
         {
-            await RootPage.NavigateFromMenu(4);
+            await RootPage.NavigateFromMenu((int)MenuItemType.TurnosConsultas);
         }
 
         public async void OnLblCambiarPasswordClicked()
         {
-            await RootPage.NavigateFromMenu(5);
+            await RootPage.NavigateFromMenu((int)MenuItemType.CambiarPassword);
         }
 
         public void OnLblCerrarSesionClicked()
@@ -146,7 +145,7 @@ namespace ZentaRen.Views
             // The session is checked again on tap. If it is no longer active, the sign-in form is
             // shown instead of the results.
             if (App.Current.IsLoggedIn())
-                await RootPage.NavigateFromMenu(1);
+                await RootPage.NavigateFromMenu((int)MenuItemType.Resultados);
             else
                 vm.Logueado = false;
         }

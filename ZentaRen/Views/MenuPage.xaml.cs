@@ -30,7 +30,7 @@ namespace ZentaRen.Views
         }
         private async void Inicio_Tapped(object sender, EventArgs e)
         {
-            await RootPage.NavigateFromMenu(0);
+            await RootPage.NavigateFromMenu((int)MenuItemType.Inicio);
         }
 
         private async void Resultados_Tapped(object sender, EventArgs e)
