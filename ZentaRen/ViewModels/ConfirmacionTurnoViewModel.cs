@@ -186,15 +186,15 @@ namespace ZentaRen.ViewModels
 
         /// <summary>
         /// Being async void, any exception that escaped here could not be observed by the caller.
-        /// GetTipoTurnoDomicilios(tipoTurno) catches its own exceptions and returns "" instead.
+        /// GetModoTipoTurno(tipoTurno) catches its own exceptions and returns "" instead.
         /// </summary>
         private async void SeteaModoTipoTurno(string tipoTurno)
         {
-            string tipoTurnoDomicilios = await GetTipoTurnoDomicilios(tipoTurno);
+            string modoTipoTurno = await GetModoTipoTurno(tipoTurno);
 
             // Only mode "F" counts as a time band. An empty result, including the "" returned
             // after a failure, leaves TipoTurnoFranja false.
-            if (tipoTurnoDomicilios == "F")
+            if (modoTipoTurno == "F")
             {
                 TipoTurnoFranja = true;
             }
@@ -206,7 +206,7 @@ namespace ZentaRen.ViewModels
 
         /// <summary>
         /// Returns "" when the service value is null or empty, or when the call throws, so callers
-        /// never receive null from this overload.
+        /// never receive null from this method.
         /// </summary>
         public async Task<string> GetTipoTurnoDomicilios()
         {
@@ -229,10 +229,10 @@ namespace ZentaRen.ViewModels
         }
 
         /// <summary>
-        /// Unlike the parameterless overload, this returns resultado.Modo as is, without checking
+        /// Unlike GetTipoTurnoDomicilios, this returns resultado.Modo as is, without checking
         /// the error code, so the result can be null.
         /// </summary>
-        public async Task<string> GetTipoTurnoDomicilios(string tipoTurno)
+        public async Task<string> GetModoTipoTurno(string tipoTurno)
         {
             try
             {
