@@ -53,7 +53,6 @@ namespace ZentaRen.ViewModels
         #region Constructor
         public LaboratoriosViewModel()
         {
-            LaboratorioManager laboratorioMge = new LaboratorioManager();
             CargarSucursales(false);
         }
         #endregion

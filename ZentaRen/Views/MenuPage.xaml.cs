@@ -22,10 +22,9 @@ namespace ZentaRen.Views
         {
 
             InitializeComponent();
-            MenuPageViewModel mpvm = new MenuPageViewModel();
             // Stored on App before binding so other code can reach the same view model that drives
             // NombrePaciente and MostrarOpcionesSesion.
-            App.Current.menuPageViewModel = mpvm;
+            App.Current.menuPageViewModel = new MenuPageViewModel();
             this.BindingContext = App.Current.menuPageViewModel;
         }
         private async void Inicio_Tapped(object sender, EventArgs e)
