@@ -33,7 +33,7 @@ namespace ZentaRen.ViewModels
         }
         #endregion
 
-        #region Propiedaes
+        #region Propiedades
         private int _codPac;
         public int CodPac
         {

@@ -20,15 +20,15 @@ namespace ZentaRen.ViewModels
         /// </summary>
         public LaboratorioDetalleViewModel()
         {
-            LaboratorioManager laboratorioMge = new LaboratorioManager();
-            this.Laboratorio = laboratorioMge.GetById(1);
+            LaboratorioManager laboratorioManager = new LaboratorioManager();
+            this.Laboratorio = laboratorioManager.GetById(1);
             this.MapaVisible = false;
         }
 
         public LaboratorioDetalleViewModel(int id)
         {
-            LaboratorioManager laboratorioMge = new LaboratorioManager();
-            this.Laboratorio = laboratorioMge.GetById(id);
+            LaboratorioManager laboratorioManager = new LaboratorioManager();
+            this.Laboratorio = laboratorioManager.GetById(id);
             this.MapaVisible = true;
         }
 

@@ -16,15 +16,15 @@ namespace ZentaRen.ViewModels
         #region Constructores
         public LaboratorioDetalleViewModel2()
         {
-            LaboratorioManager laboratorioMge = new LaboratorioManager();
-            this.Laboratorio = laboratorioMge.GetById(1);
+            LaboratorioManager laboratorioManager = new LaboratorioManager();
+            this.Laboratorio = laboratorioManager.GetById(1);
             this.MapaVisible = false;
         }
 
         public LaboratorioDetalleViewModel2(int id)
         {
-            LaboratorioManager laboratorioMge = new LaboratorioManager();
-            this.Laboratorio = laboratorioMge.GetById(id);
+            LaboratorioManager laboratorioManager = new LaboratorioManager();
+            this.Laboratorio = laboratorioManager.GetById(id);
             this.MapaVisible = true;
 
         }

@@ -18,8 +18,8 @@ namespace ZentaRen.ViewModels
         /// </summary>
         public LaboratoriosViewModel2()
         {
-            LaboratorioManager laboratorioMge = new LaboratorioManager();
-            this.Laboratorios = new ObservableCollection<Laboratorio>(laboratorioMge.GetAll());
+            LaboratorioManager laboratorioManager = new LaboratorioManager();
+            this.Laboratorios = new ObservableCollection<Laboratorio>(laboratorioManager.GetAll());
         }
 
         #endregion

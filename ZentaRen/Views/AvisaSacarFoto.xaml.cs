@@ -88,9 +88,9 @@ namespace ZentaRen.Views
 
                     if (imagen != null)
                     {
-                        byte[] auxBytes = null;
+                        byte[] bytesRotados = null;
 
-                        // auxBytes is only filled when this factory runs, which the Stream call
+                        // bytesRotados is only filled when this factory runs, which the Stream call
                         // below forces.
                         imgReceta.Source = ImageSource.FromStream(() =>
                         {
@@ -98,30 +98,30 @@ namespace ZentaRen.Views
                             BinaryReader reader = new BinaryReader(stream);
                             // ReadBytes leaves the stream at its end, so it is rewound for the
                             // image that reads it.
-                            auxBytes = reader.ReadBytes((int)stream.Length);
+                            bytesRotados = reader.ReadBytes((int)stream.Length);
                             stream.Position = 0;
 
                             return stream;
                         });
 
-                        var bytes = (imgReceta.Source as StreamImageSource).Stream(new System.Threading.CancellationToken()).Result;
-                        bytes.Dispose();
+                        var streamImagen = (imgReceta.Source as StreamImageSource).Stream(new System.Threading.CancellationToken()).Result;
+                        streamImagen.Dispose();
 
-                        byte[] Bytes;
+                        byte[] bytesFoto;
                         using (var streamFoto = imagen.GetStream())
                         {
-                            Bytes = ReadFully(streamFoto);
+                            bytesFoto = ReadFully(streamFoto);
                         }
 
                         // The plain stream is only a fallback; the rotated bytes win whenever the
                         // factory produced them.
-                        if (Bytes != null && auxBytes == null)
+                        if (bytesFoto != null && bytesRotados == null)
                         {
-                            fotoReceta = Bytes;
+                            fotoReceta = bytesFoto;
                         }
-                        else if (auxBytes != null)
+                        else if (bytesRotados != null)
                         {
-                            fotoReceta = auxBytes;
+                            fotoReceta = bytesRotados;
                         }
 
                         // Created lazily and kept across clicks, so each extra photo appends
@@ -131,10 +131,10 @@ namespace ZentaRen.Views
                             this.adjuntos = new List<Adjunto>();
                         }
 
-                        if (auxBytes != null)
+                        if (bytesRotados != null)
                         {
                             var adjunto = new Adjunto();
-                            adjunto.Foto = auxBytes;
+                            adjunto.Foto = bytesRotados;
                             // Only the rotated bytes are attached; if they are null the list stays
                             // empty.
                             adjunto.Tipo = "O";

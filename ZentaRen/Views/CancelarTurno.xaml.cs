@@ -22,10 +22,10 @@ namespace ZentaRen.Views
         {
             // The XAML creates the CancelarTurnoViewModel as this page's BindingContext, so the
             // cast holds unless the context is replaced.
-            CancelarTurnoViewModel childviewmodel = (CancelarTurnoViewModel)this.BindingContext;
+            CancelarTurnoViewModel vm = (CancelarTurnoViewModel)this.BindingContext;
             // The page pops to root only when cancelling succeeds; on false it stays open so the
             // patient can retry or decline.
-            if (await childviewmodel.CancelarTurno(NroOrden))
+            if (await vm.CancelarTurno(NroOrden))
             {
                 await Navigation.PopToRootAsync();
             }

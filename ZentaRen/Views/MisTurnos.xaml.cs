@@ -21,29 +21,28 @@ namespace ZentaRen.Views
             base.OnAppearing();
             // BindingContext is the MisTurnosViewModel created in the XAML; reloads on every
             // appearance, including return from cancellation.
-            MisTurnosViewModel VM = (this.BindingContext as MisTurnosViewModel);
+            MisTurnosViewModel vm = this.BindingContext as MisTurnosViewModel;
 
-            VM.CargaMisTurnos(true);
+            vm.CargaMisTurnos(true);
         }
 
         private void ListaMisTurnos_Refreshing(object sender, EventArgs e)
         {
 
-            ListView l = sender as ListView;
-            MisTurnosViewModel VM = (this.BindingContext as MisTurnosViewModel);
+            ListView listaMisTurnos = sender as ListView;
+            MisTurnosViewModel vm = this.BindingContext as MisTurnosViewModel;
 
 
-            VM.CargaMisTurnos(true);
+            vm.CargaMisTurnos(true);
 
             // EndRefresh runs as soon as CargaMisTurnos returns without being awaited, so the
             // pull-down spinner can stop before the reload finishes.
-            l.EndRefresh();
+            listaMisTurnos.EndRefresh();
 
         }
 
         private async void Button_Clicked(object sender, EventArgs e)
         {
-            var business = BindingContext;
             // CommandParameter is bound to the row's own item, so the button carries the MiTurno
             // it was tapped on.
             Models.MiTurno SelectedTurno = (Models.MiTurno)((Xamarin.Forms.Button)sender).CommandParameter;

@@ -38,12 +38,12 @@ namespace ZentaRen.Views
 
         void ListaDiasDisponibles_Refreshing(object sender, EventArgs e)
         {
-            ListView ItemTapped = sender as ListView;
+            ListView listaDiasDisponibles = sender as ListView;
             var vm = BindingContext as TurnoDiasDisponiblesViewModel;
             vm.CargaDias(tipoTurno, true);
             // Ends the spinner right after CargaDias returns; the list relies on the view model to
             // refill Dias.
-            ItemTapped.EndRefresh();
+            listaDiasDisponibles.EndRefresh();
         }
 
 

@@ -37,9 +37,9 @@ namespace ZentaRen.Views
 
         private void ListaDisponibilidadHoraria_Refreshing(object sender, EventArgs e)
         {
-            var current = sender as ListView;
+            var listaDisponibilidadHoraria = sender as ListView;
             (BindingContext as TurnoDisponibilidadHorariaViewModel).CargaDisponibilidadHoraria(fecha, tipoTurno, true);
-            current.EndRefresh();
+            listaDisponibilidadHoraria.EndRefresh();
         }
 
         private async void ListHorariosDisponibles_ItemTapped(object sender, ItemTappedEventArgs e)
