@@ -81,7 +81,7 @@ namespace ZentaRen.ViewModels
         /// <summary>
         /// Returns the report location as a string. This call passes no service token.
         /// </summary>
-        public  Task<string> DownloadPdfAsync(int nroOrden)
+        public  Task<string> GetPdfUrlAsync(int nroOrden)
         {
            return DependencyService.Get<ILaboratorioService>().GetPdfUrlAsync(nroOrden);
            
